@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using System.IO;
-using JaldeMex.Cet.CommunicationDTMTool;
 using CANopen.Properties;
 using Jigfdt.Fdt100;
 using JaldeMex.DtmGuiLibrary;
@@ -470,6 +469,7 @@ namespace CANopen
             this.dcTextBoxLogfile.ScrollBars = System.Windows.Forms.ScrollBars.None;
             this.dcTextBoxLogfile.TextBoxWidth = 140F;
             this.dcTextBoxLogfile.UnitWidth = 0F;
+            this.dcTextBoxLogfile.OnControlEvent += new JaldeMex.DtmGuiLibrary.DtmControlEventHandler(this.dcTextBoxLogfile_OnControlEvent);
             // 
             // buttonBrowse
             // 

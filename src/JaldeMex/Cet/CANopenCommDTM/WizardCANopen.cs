@@ -10,6 +10,7 @@ using CANOPENCOMMUNICATIONDTMLib;
 using ISFDTTEMPLATE4Lib;
 // needed to get the parameterhandler
 using Jigfdt.Fdt100;
+using ToolLib;
 
 namespace JaldeMex.Cet.CANopenCommDTM {
     public partial class WizardCANopen : DtmFormControl {
