@@ -25,6 +25,20 @@ namespace FrameStandIn
                 Console.Error.WriteLine("usage: FrameStandIn.exe [gui|wizard|scan]");
                 return 2;
             }
+            FileSystemWatcher watcher = new FileSystemWatcher(AppDomain.CurrentDomain.BaseDirectory, "StandInData.xml");
+            watcher.SynchronizingObject = form;
+            watcher.Changed += delegate
+            {
+                try
+                {
+                    dtm.ReloadTopology();
+                }
+                catch (Exception error)
+                {
+                    Console.Error.WriteLine("StandInData.xml: " + error.Message);
+                }
+            };
+            watcher.EnableRaisingEvents = true;
             Application.Run(form);
             if (mode != "gui")
                 Console.WriteLine(runtime.Result == DialogResult.OK ? "OK" : "Cancel");

@@ -46,14 +46,18 @@ namespace FrameStandIn
         public uint Timeout { get; private set; }
         public bool BusLoadActive { get; private set; }
 
+        /// <summary>
+        /// Reads the child devices from the data file. A device added, changed or removed since
+        /// the last reading is announced to the window with ADD_Entry, UPDATE_Entry or REMOVE_Entry.
+        /// </summary>
         internal void LoadDevices(XmlElement root)
         {
-            devices.Clear();
+            List<StandInDevice> read = new List<StandInDevice>();
             foreach (XmlElement item in root.SelectNodes("Devices/Device"))
             {
                 XmlNode configuration = item.SelectSingleNode("Configuration");
                 XmlNode information = item.SelectSingleNode("Information");
-                devices.Add(new StandInDevice
+                read.Add(new StandInDevice
                 {
                     SystemTag = item.GetAttribute("systemTag"),
                     Name = item.GetAttribute("name"),
@@ -63,6 +67,28 @@ namespace FrameStandIn
                     Configuration = configuration == null ? string.Empty : configuration.InnerXml,
                     Information = information == null ? string.Empty : information.InnerXml
                 });
+            }
+            foreach (StandInDevice device in devices.ToArray())
+            {
+                if (!read.Exists(d => d.SystemTag == device.SystemTag))
+                {
+                    devices.Remove(device);
+                    dtm.Send(messageNumbers.REMOVE_Entry, device.SystemTag);
+                }
+            }
+            foreach (StandInDevice device in read)
+            {
+                int index = devices.FindIndex(d => d.SystemTag == device.SystemTag);
+                if (index < 0)
+                {
+                    devices.Add(device);
+                    dtm.Send(messageNumbers.ADD_Entry, device.SystemTag);
+                }
+                else if (devices[index].ToXml() != device.ToXml() || devices[index].Configuration != device.Configuration)
+                {
+                    devices[index] = device;
+                    dtm.Send(messageNumbers.UPDATE_Entry, device.SystemTag);
+                }
             }
         }
 

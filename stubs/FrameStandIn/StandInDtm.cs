@@ -60,6 +60,15 @@ namespace FrameStandIn
         }
 
         public StandInChannel Channel { get; private set; }
+
+        /// <summary>
+        /// Reads the frame's topology again from the data file, after a device was added, changed
+        /// or removed there.
+        /// </summary>
+        public void ReloadTopology()
+        {
+            Channel.LoadDevices(Load().DocumentElement);
+        }
         public StandInFrame Frame { get; private set; }
 
         /// <summary>The window the DTM's messages go to.</summary>
