@@ -103,6 +103,7 @@ namespace CANopen
             this.dataGridViewData.MultiSelect = false;
             this.dataGridViewData.Name = "dataGridViewData";
             this.dataGridViewData.RowHeadersVisible = false;
+            this.dataGridViewData.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridViewData_CellValueChanged);
             // 
             // TagAttribute
             // 

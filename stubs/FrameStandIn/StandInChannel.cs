@@ -21,6 +21,8 @@ namespace FrameStandIn
         public string Information;
         /// <summary>Values written by SDO, key "index:subindex" in hex.</summary>
         public readonly Dictionary<string, string> Objects = new Dictionary<string, string>();
+        /// <summary>Every SDO write in order, "index:subindex=data".</summary>
+        public readonly List<string> Writes = new List<string>();
 
         public string ToXml()
         {
@@ -209,7 +211,9 @@ namespace FrameStandIn
             else
             {
                 sdoDownloads++;
-                device.Objects[string.Format("{0:X4}:{1:X2}", index, subIndex)] = hexData;
+                string key = string.Format("{0:X4}:{1:X2}", index, subIndex);
+                device.Objects[key] = hexData;
+                device.Writes.Add(key + "=" + hexData);
                 result = "OK";
             }
             Log(string.Format("SDO download node {0} index 0x{1:X4} subindex 0x{2:X2} data {3}: {4}", node, index, subIndex, hexData, result));

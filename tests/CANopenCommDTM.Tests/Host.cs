@@ -109,6 +109,37 @@ namespace CANopenCommDTM.Tests
             return log.ToString();
         }
 
+        /// <summary>
+        /// Runs the action and answers every message box it shows; returns their texts.
+        /// </summary>
+        public static System.Collections.Generic.List<string> MessageBoxes(Action action, DialogResult answer)
+        {
+            System.Collections.Generic.List<string> texts = new System.Collections.Generic.List<string>();
+            Timer timer = new Timer();
+            timer.Interval = 50;
+            timer.Tick += delegate
+            {
+                foreach (Form open in new System.Collections.ArrayList(Application.OpenForms))
+                {
+                    if (open.GetType().Name == "MessageBoxForm" && open.Visible)
+                    {
+                        texts.Add(Get<string>(open, "msgbox_text"));
+                        open.DialogResult = answer;
+                    }
+                }
+            };
+            timer.Start();
+            try
+            {
+                action();
+            }
+            finally
+            {
+                timer.Stop();
+            }
+            return texts;
+        }
+
         public static void Close(Form form)
         {
             form.Close();
