@@ -282,11 +282,13 @@ namespace JaldeMex.DtmGuiLibrary
     }
 
     /// <summary>
-    /// A group of radio buttons, one per enum entry of the parameter it shows.
+    /// A group of radio buttons, one per enum entry of the parameter it shows; the chosen entry is
+    /// written back to the parameter.
     /// </summary>
     public class dscRadioButton : UserControl
     {
         protected RadioButton[] radioButtons;
+        private ParameterData parameterData;
 
         public dscRadioButton()
         {
@@ -295,6 +297,35 @@ namespace JaldeMex.DtmGuiLibrary
         public dscRadioButton(IContainer container)
         {
             container.Add(this);
+        }
+
+        /// <summary>
+        /// Shows the parameter: a button per enum entry, the one of the current value checked.
+        /// </summary>
+        public void SetParameterData(ParameterData data)
+        {
+            parameterData = data;
+            Controls.Clear();
+            string[] values = data.EnumValues ?? new string[0];
+            radioButtons = new RadioButton[values.Length];
+            for (int i = 0; i < values.Length; i++)
+            {
+                RadioButton button = new RadioButton();
+                button.Text = data.EnumLabels[i];
+                button.Tag = values[i];
+                button.SetBounds(3, 3 + i * 24, Width - 6, 22);
+                button.Checked = values[i] == data.GetControlString();
+                button.CheckedChanged += new EventHandler(radioButton_CheckedChanged);
+                radioButtons[i] = button;
+                Controls.Add(button);
+            }
+        }
+
+        private void radioButton_CheckedChanged(object sender, EventArgs e)
+        {
+            RadioButton button = (RadioButton)sender;
+            if (button.Checked)
+                parameterData.SetControlString((string)button.Tag);
         }
     }
 }

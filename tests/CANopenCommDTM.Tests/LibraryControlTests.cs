@@ -1,0 +1,79 @@
+using System;
+using System.Windows.Forms;
+using CANopen;
+using FrameStandIn;
+using JaldeMex.Cet.CANopenCommDTM;
+using JaldeMex.DtmGuiLibrary;
+using Xunit;
+
+namespace CANopenCommDTM.Tests
+{
+    public class LibraryControlTests
+    {
+        private static DtmFormControl ShowExample(StandInDtm dtm)
+        {
+            Form form = ControlsExample.Program.CreateForm(new StandInRuntime(dtm));
+            form.Show();
+            Application.DoEvents();
+            return Host.Window<DtmFormControl>(form);
+        }
+
+        [Fact]
+        public void ChartScalesFromTheFirstSeries()
+        {
+            BusLoadChart chart = Host.Find<BusLoadChart>(ShowExample(Host.Dtm()));
+
+            chart.LoadValues(new float[] { 1, 5, 2 }, "a", new float[] { 100, 200 }, "b", null, null);
+            chart.PaintLineChart();
+
+            Assert.Equal(5f, Host.Get<float>(chart, "max_val"));
+            Assert.Equal((float)((int)(chart.Width - 100) / 3), Host.Get<float>(chart, "stepx"));
+            chart.FindForm().Close();
+        }
+
+        [Fact]
+        public void ScanAddressFilterShowsTheMiddleFieldAndKeepsTheOthersOnSet()
+        {
+            StandInDtm dtm = Host.Dtm();
+            DtmFormControl window = ShowExample(dtm);
+            dcTextBox box = Host.Find<dcTextBox>(window);
+            Assert.Equal("17", box.dscTextBox1.Text);
+
+            box.dscTextBox1.Text = "20";
+            Host.Call(box.dscTextBox1, "OnLeave", EventArgs.Empty);
+            window.ApplyChanges();
+
+            Assert.Equal("5;20;ms;", dtm.GetParameterValue("P_ScanAddress_ID"));
+            window.FindForm().Close();
+        }
+
+        [Fact]
+        public void ScanModeSwitchesTheMultipointButton()
+        {
+            StandInDtm dtm = Host.Dtm();
+            DtmFormControl window = ShowExample(dtm);
+            dscRadioButtonGALRIVANScanMode mode = Host.Find<dscRadioButtonGALRIVANScanMode>(window);
+            RadioButton[] buttons = Host.Get<RadioButton[]>(mode, "radioButtons");
+            Assert.Equal("Single point", buttons[0].Text);
+            Assert.True(buttons[0].Checked);
+            Assert.False(buttons[1].Enabled);
+
+            mode.EnableMultimode(true);
+            Assert.True(buttons[1].Enabled);
+            buttons[1].Checked = true;
+            window.ApplyChanges();
+
+            Assert.Equal("1", dtm.GetParameterValue("P_ScanMode_ID"));
+            window.FindForm().Close();
+        }
+
+        [Fact]
+        public void BusLoadBarShowsItsParameter()
+        {
+            DtmFormControl window = ShowExample(Host.Dtm());
+
+            Assert.Equal(42, Host.Get<ProgressBar>(Host.Find<dcBusLoad>(window), "progressBar1").Value);
+            window.FindForm().Close();
+        }
+    }
+}
