@@ -76,12 +76,14 @@ namespace CANopenCommDTM.Tests
         }
 
         [Fact]
-        public void TopologyChangesReachTheAddressTable()
+        public void TopologyChangesReachTheAddressTableAndTheDebugPages()
         {
             string data = Host.DataFile(null);
             StandInDtm dtm = new StandInDtm(data);
             CANopenCommGUI window;
             DataGridView grid = OpenAddressTable(Host.Show("gui", dtm), out window);
+            Host.Get<TabControl>(window, "tabControl1").SelectedIndex = 5;
+            Host.Get<TabControl>(window, "tabControl1").SelectedIndex = 6;
 
             XmlDocument document = new XmlDocument();
             document.Load(data);
@@ -101,6 +103,12 @@ namespace CANopenCommDTM.Tests
             Assert.Equal("3|Servo drive|Vendor A|Online", Row(grid.Rows[0]));
             Assert.Equal("7|Encoder 2|Vendor C|Offline", Row(grid.Rows[1]));
             Assert.Equal("9|Valve|Vendor D|Online", Row(grid.Rows[2]));
+            TreeView channels = Host.Get<TreeView>(Host.Get<Control>(window, "pageProcessChannelValidation1"), "treeViewDevices");
+            Assert.Equal(new[] { "Servo drive 3", "Encoder 2 7", "Valve 9" }, new[] { channels.Nodes[0].Text, channels.Nodes[1].Text, channels.Nodes[2].Text });
+            DataGridView download = Host.Get<DataGridView>(Host.Get<Control>(window, "pageDeviceDownloadConfiguration1"), "dataGridViewDevices");
+            Assert.Equal(3, download.Rows.Count);
+            Assert.Equal("Encoder 2", download.Rows[1].Cells[2].Value);
+            Assert.Equal("Valve", download.Rows[2].Cells[2].Value);
             Host.Close(window.FindForm());
         }
 
