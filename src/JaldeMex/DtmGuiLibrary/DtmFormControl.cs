@@ -18,10 +18,6 @@ namespace JaldeMex.DtmGuiLibrary
         private readonly HashSet<Control> watched = new HashSet<Control>();
         private bool loaded;
 
-        public DtmFormControl() : this(null)
-        {
-        }
-
         public DtmFormControl(IRuntime runtime)
         {
             this.runtime = runtime;
@@ -123,10 +119,6 @@ namespace JaldeMex.DtmGuiLibrary
         protected Label labelDeviceDescription;
         protected Label labelDeviceNameAndType;
         private readonly HelpProvider helpProvider = new HelpProvider();
-
-        public StdDtmFormControl() : this(null)
-        {
-        }
 
         public StdDtmFormControl(IRuntime runtime) : base(runtime)
         {
