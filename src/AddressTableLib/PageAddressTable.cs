@@ -17,6 +17,9 @@ namespace AddressTableLib
     {
         private const int ColumnTag = 0, ColumnAddress = 1, ColumnName = 2, ColumnVendor = 3, ColumnState = 4;
         private static readonly int ChangedColor = Color.Yellow.ToArgb();
+        /// <summary>The elements of a Device in the address table and the columns they come from.</summary>
+        private static readonly string[] TableElements = { "Systemtag", "Name", "Address", "Vendor", "State" };
+        private static readonly int[] TableColumns = { ColumnTag, ColumnName, ColumnAddress, ColumnVendor, ColumnState };
 
         protected string guid;
         private readonly DataGridView grid = new DataGridView();
@@ -166,10 +169,8 @@ namespace AddressTableLib
             foreach (DataGridViewRow row in grid.Rows)
             {
                 table.Append("<Device>");
-                string[] names = { "Systemtag", "Name", "Address", "Vendor", "State" };
-                int[] columns = { ColumnTag, ColumnName, ColumnAddress, ColumnVendor, ColumnState };
-                for (int i = 0; i < names.Length; i++)
-                    table.AppendFormat("<{0}>{1}</{0}>", names[i], System.Security.SecurityElement.Escape(Convert.ToString(row.Cells[columns[i]].Value)));
+                for (int i = 0; i < TableElements.Length; i++)
+                    table.AppendFormat("<{0}>{1}</{0}>", TableElements[i], System.Security.SecurityElement.Escape(Convert.ToString(row.Cells[TableColumns[i]].Value)));
                 table.Append("</Device>");
             }
             return table.Append("</DeviceList>").ToString();

@@ -14,7 +14,6 @@ namespace JaldeMex.DtmGuiLibrary
         private readonly ComboBox comboBox = new ComboBox();
         private readonly dci icon = new dci();
         private string[] values = new string[0];
-        private bool loading;
 
         public dcComboBoxLabel()
         {
@@ -83,14 +82,7 @@ namespace JaldeMex.DtmGuiLibrary
 
         public override bool UpdateValue()
         {
-            if (parameterData == null)
-                return true;
-            string value = parameterData.GetControlString();
-            loading = true;
-            comboBox.SelectedIndex = Array.IndexOf(values, value);
-            loading = false;
-            ValueLoaded(comboBox, value);
-            return true;
+            return LoadValue(comboBox, value => comboBox.SelectedIndex = Array.IndexOf(values, value));
         }
 
         public override void SetTooltipText(string tooltipText)
@@ -127,7 +119,6 @@ namespace JaldeMex.DtmGuiLibrary
         private ColumnStyle columnStyleLabel = new ColumnStyle(SizeType.Percent, 45F);
         private float iconWidth = 21F, labelWidth = 45F, textBoxWidth = 55F, unitWidth = 0F;
         private bool enableLabel = true, enableUnit;
-        private bool loading;
 
         public dcTextBox()
         {
@@ -171,14 +162,7 @@ namespace JaldeMex.DtmGuiLibrary
 
         public override bool UpdateValue()
         {
-            if (parameterData == null)
-                return true;
-            string value = parameterData.GetControlString();
-            loading = true;
-            dscTextBox1.Text = value;
-            loading = false;
-            ValueLoaded(dscTextBox1, value);
-            return true;
+            return LoadValue(dscTextBox1, value => dscTextBox1.Text = value);
         }
 
         public override void SetTooltipText(string tooltipText)
@@ -250,18 +234,10 @@ namespace JaldeMex.DtmGuiLibrary
     public class dcCheckBox : dc
     {
         private CheckBox checkBox;
-        private bool loading;
 
         public override bool UpdateValue()
         {
-            if (parameterData == null || checkBox == null)
-                return true;
-            string value = parameterData.GetControlString();
-            loading = true;
-            checkBox.Checked = value.Equals("True", StringComparison.OrdinalIgnoreCase);
-            loading = false;
-            ValueLoaded(checkBox, value);
-            return true;
+            return LoadValue(checkBox, value => checkBox.Checked = value.Equals("True", StringComparison.OrdinalIgnoreCase));
         }
 
         protected override void OnControlAdded(ControlEventArgs e)

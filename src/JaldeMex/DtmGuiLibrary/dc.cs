@@ -161,13 +161,24 @@ namespace JaldeMex.DtmGuiLibrary
                 icon.ShowStates(states);
         }
 
+        /// <summary>True while the parameter's value is being put into the inner control.</summary>
+        protected bool loading;
+
         /// <summary>
-        /// Tells the handlers that the value was loaded from the parameter.
+        /// Puts the parameter's value into the inner control, then tells the handlers that it was
+        /// loaded.
         /// </summary>
-        protected void ValueLoaded(object sender, string value)
+        protected bool LoadValue(Control inner, Action<string> show)
         {
-            StatesOverride states = RaiseControlEvent(sender, value);
+            if (parameterData == null || inner == null)
+                return true;
+            string value = parameterData.GetControlString();
+            loading = true;
+            show(value);
+            loading = false;
+            StatesOverride states = RaiseControlEvent(inner, value);
             ShowStates(states ?? (boundData == null ? null : boundData.StatesOverride));
+            return true;
         }
 
         /// <summary>
