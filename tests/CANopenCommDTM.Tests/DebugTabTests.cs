@@ -89,8 +89,7 @@ namespace CANopenCommDTM.Tests
             StandInDtm dtm = Host.Dtm();
             CANopenCommGUI window = Open(dtm, 1, 6);
             Control page = Host.Get<Control>(window, "pageDeviceDownloadConfiguration1");
-            Host.Get<DataGridView>(page, "dataGridViewDevices").Rows[0].Cells[3].Value = true;
-            Host.Get<Button>(page, "buttonDownload").PerformClick();
+            Host.DownloadFirstDevice(page);
 
             System.Collections.Generic.List<string> writes = dtm.Channel.Find(Drive).Writes;
             // padding by attribute: two bytes, one byte, four bytes; low byte first
@@ -120,8 +119,7 @@ namespace CANopenCommDTM.Tests
             Control page = Host.Get<Control>(window, "pageDeviceDownloadConfiguration1");
             DataGridView grid = Host.Get<DataGridView>(page, "dataGridViewDevices");
             grid.Rows[0].Cells[1].Value = "99";
-            grid.Rows[0].Cells[3].Value = true;
-            Host.Get<Button>(page, "buttonDownload").PerformClick();
+            Host.DownloadFirstDevice(page);
 
             string log = Host.Get<TextBox>(page, "textBoxErrorInfo").Text;
             Assert.Contains("[Servo drive 99]  Timeout Index: 1005 Subindex: 0", log);

@@ -140,6 +140,20 @@ namespace CANopenCommDTM.Tests
             return texts;
         }
 
+        /// <summary>Types into the text box of a dc control and leaves it.</summary>
+        public static void TypeInto(JaldeMex.DtmGuiLibrary.dcTextBox box, string text)
+        {
+            box.dscTextBox1.Text = text;
+            Call(box.dscTextBox1, "OnLeave", EventArgs.Empty);
+        }
+
+        /// <summary>Ticks the first device on the device download page and downloads.</summary>
+        public static void DownloadFirstDevice(Control page)
+        {
+            Get<DataGridView>(page, "dataGridViewDevices").Rows[0].Cells[3].Value = true;
+            Get<Button>(page, "buttonDownload").PerformClick();
+        }
+
         public static void Close(Form form)
         {
             form.Close();

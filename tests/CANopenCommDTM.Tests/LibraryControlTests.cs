@@ -39,8 +39,7 @@ namespace CANopenCommDTM.Tests
             dcTextBox box = Host.Find<dcTextBox>(window);
             Assert.Equal("17", box.dscTextBox1.Text);
 
-            box.dscTextBox1.Text = "20";
-            Host.Call(box.dscTextBox1, "OnLeave", EventArgs.Empty);
+            Host.TypeInto(box, "20");
             window.ApplyChanges();
 
             Assert.Equal("5;20;ms;", dtm.GetParameterValue("P_ScanAddress_ID"));

@@ -30,13 +30,6 @@ namespace CANopenCommDTM.Tests
             return Host.Get<string>(Host.Find<dci>(control), "Message");
         }
 
-        /// <summary>Types into a text box of a dc control and leaves it.</summary>
-        private static void Type(dcTextBox box, string text)
-        {
-            box.dscTextBox1.Text = text;
-            Host.Call(box.dscTextBox1, "OnLeave", EventArgs.Empty);
-        }
-
         /// <summary>A key pressed in a text box, as the keyboard delivers it; true when accepted.</summary>
         private static bool Key(TextBox box, char key)
         {
@@ -70,7 +63,7 @@ namespace CANopenCommDTM.Tests
             Assert.False(Host.Get<Control>(page, "dcComboBoxInterface").Visible);
             Assert.False(Host.Get<Control>(page, "dcComboBoxBaudrate").Visible);
             Assert.False(Host.Get<Control>(page, "buttonUpdate").Visible);
-            Type(Host.Get<dcTextBox>(page, "dcIPAddress1"), "127.0.0.2");
+            Host.TypeInto(Host.Get<dcTextBox>(page, "dcIPAddress1"), "127.0.0.2");
             Combo(page, "dcComboBoxCommMode").SelectedIndex = 0;
             Assert.False(Host.Get<Control>(page, "dcIPAddress1").Visible);
             Assert.True(Host.Get<Control>(page, "dcComboBoxInterface").Visible);
@@ -153,15 +146,15 @@ namespace CANopenCommDTM.Tests
             dcTextBox file = Host.Get<dcTextBox>(page, "dcTextBoxLogfile");
             Assert.Equal(new[] { "Off", "Errors", "All messages" }, Items(Combo(page, "dcComboBoxErrorLevel")));
 
-            Type(file, "");
+            Host.TypeInto(file, "");
             Assert.Equal("Please enter a filename", IconMessage(file));
-            Type(file, "relative.log");
+            Host.TypeInto(file, "relative.log");
             Assert.Equal("Please enter an absolute filename", IconMessage(file));
             window.ApplyChanges();
             Assert.Equal("/tmp/CANopenCommDTM.log", dtm.GetParameterValue("P_LogFile_ID"));
 
             string log = Path.Combine(Path.GetTempPath(), "canopen-" + Guid.NewGuid() + ".log");
-            Type(file, log);
+            Host.TypeInto(file, log);
             Assert.Equal(string.Empty, IconMessage(file));
             Combo(page, "dcComboBoxErrorLevel").SelectedIndex = 1;
             Assert.True(window.ApplyChanges());
@@ -193,7 +186,7 @@ namespace CANopenCommDTM.Tests
                 Assert.True(Host.Get<Button>(panel, "buttonDefault").Enabled);
 
                 Combo(panel, "dcComboBoxBaudrate").SelectedIndex = 2;
-                Type(Host.Get<dcTextBox>(panel, "dcTextBox1"), "9");
+                Host.TypeInto(Host.Get<dcTextBox>(panel, "dcTextBox1"), "9");
                 Host.Get<Button>(wizard, button).PerformClick();
                 Application.DoEvents();
 

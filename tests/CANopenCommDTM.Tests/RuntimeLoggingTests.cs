@@ -58,8 +58,7 @@ namespace CANopenCommDTM.Tests
             tabs.SelectedIndex = 1;
             tabs.SelectedIndex = 6;
             Control download = Host.Get<Control>(window, "pageDeviceDownloadConfiguration1");
-            Host.Get<DataGridView>(download, "dataGridViewDevices").Rows[0].Cells[3].Value = true;
-            Host.Get<Button>(download, "buttonDownload").PerformClick();
+            Host.DownloadFirstDevice(download);
             int writes = dtm.Channel.Find("Bus1/CANopenCommChannel/Drive1").Writes.Count;
             Assert.Equal("1:" + writes + ":0:0:0:1:0", Shown(window));
 
