@@ -55,7 +55,7 @@ namespace AddressTableLib
 
         /// <summary>
         /// Reads the child devices of this channel from the frame's topology, shows them and
-        /// stores the address table.
+        /// stores the address table. The online state is the window's, given through SetOnline.
         /// </summary>
         public void Init(string guid, bool isOnline, int x)
         {
@@ -69,7 +69,6 @@ namespace AddressTableLib
             loading = false;
             changes.Clear();
             initialized = true;
-            SetOnline(isOnline);
             StoreAddressResults(BuildAddressTable());
         }
 

@@ -234,10 +234,10 @@ namespace CANopen
 			pd.SetControlString(val);
 
 			// pd now refers to P_Timeout_ID, so this is the restored timeout. It goes to the
-			// channel only if the DTM entry implements ICANopenCommChannel.
+			// window's channel.
 			INumberValue number = pd.GetNumberValueInterface();
 
-			ICANopenCommChannel cCommChannel = GlobalDataManager.GetEntry(guid + "DTM") as ICANopenCommChannel;
+			ICANopenCommChannel cCommChannel = GlobalDataManager.GetEntry(guid + "CommChannel") as ICANopenCommChannel;
 			if (number != null && cCommChannel != null)
 			{
 				cCommChannel.SetTimeout((uint)number.GetValueNumber());

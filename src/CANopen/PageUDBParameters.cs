@@ -427,11 +427,12 @@ namespace CANopen
         /// </summary>
         private void SetRowErrorBehaviorObject(XmlDocument doc)
         {
-            // The first ErrorBehaviorObject element supplies communicationError and its write
-            // access. Each later element adds a specificError row and a write-access row. Both
-            // rows are always added, as placeholders when absent. Example: three elements give a
-            // header plus 3 × 2 = 7 rows, and none still gives a header plus two placeholders.
-            XmlNodeList nodes = doc.GetElementsByTagName("cop:ErrorBehaviorObject");
+            // The children of the first ErrorBehaviorObject element: the first child supplies
+            // communicationError and its write access. Each later child adds a specificError row
+            // and a write-access row. Both rows are always added, as placeholders when absent.
+            // Example: three children give a header plus 3 × 2 = 7 rows, and none still gives a
+            // header plus two placeholders.
+            XmlNodeList nodes = doc.SelectNodes("(//*[name()='cop:ErrorBehaviorObject'])[1]/*");
             RowTextColor("ErrorBehaviorObject", Color.FromArgb(49, 106, 197));
             //change the defaultthe cell value(foreground)
             dataGridViewData.Rows[dataGridViewData.Rows.Count - 1].DefaultCellStyle.ForeColor = Color.White;

@@ -94,6 +94,8 @@ namespace CANopen
                     }
                     else
                     {
+                        // The chosen mode still shows its empty box, for the user to fill in.
+                        SetValue(para);
                         IconStatus.ControlState = ControlState.Error;
                     }
                 }

@@ -115,13 +115,16 @@ namespace CANopenCommDTM.Tests
         [Fact]
         public void AddressesCannotBeEditedWhileOnline()
         {
+            Form form = Host.Show("gui", Host.Dtm());
+            Host.Window<CANopenCommGUI>(form).OnlineStateChanged(true);
             CANopenCommGUI window;
-            DataGridView grid = OpenAddressTable(Host.Show("gui", Host.Dtm()), out window);
+            DataGridView grid = OpenAddressTable(form, out window);
 
-            window.OnlineStateChanged(true);
             Assert.True(grid.Columns[1].ReadOnly);
             window.OnlineStateChanged(false);
             Assert.False(grid.Columns[1].ReadOnly);
+            window.OnlineStateChanged(true);
+            Assert.True(grid.Columns[1].ReadOnly);
             Host.Close(window.FindForm());
         }
     }

@@ -134,8 +134,10 @@ namespace CANopenCommDTM.Tests
             StandInDtm dtm = Host.Dtm();
             CANopenCommGUI window = Open(dtm, 1, 7);
             Control page = Host.Get<Control>(window, "pageUDBParameters1");
+            Assert.False(Host.Get<Button>(page, "buttonDownload").Enabled);
             TreeView devices = Host.Get<TreeView>(page, "treeViewDevices");
             Assert.Equal(3, devices.Nodes.Count);
+            string before = dtm.Channel.GetParameter(Drive);
             devices.SelectedNode = devices.Nodes[Drive];
 
             string udb = Host.Get<TextBox>(page, "textBoxUDB").Text;
@@ -143,17 +145,30 @@ namespace CANopenCommDTM.Tests
             Assert.Contains(Environment.NewLine + "  <cop:GuardTime guardTime=\"100\"", udb);
             Assert.Contains("FDTChannel", Host.Get<TextBox>(page, "textDTMinfo").Text);
             DataGridView grid = Host.Get<DataGridView>(page, "dataGridViewData");
-            DataGridViewRow guardTime = null;
+            System.Collections.Generic.List<string> rows = new System.Collections.Generic.List<string>();
             foreach (DataGridViewRow row in grid.Rows)
-                if ("guardTime".Equals(row.Cells[0].Value))
-                    guardTime = row;
-            Assert.Equal("100", guardTime.Cells[1].Value);
+                rows.Add(row.Cells[0].Value + "=" + row.Cells[1].Value);
+            // a COB-ID section: header, dependsOnNodeId, offset, minValue, maxValue, value
+            Func<string, string> cobId = section => rows[rows.IndexOf(section + "=") + 5];
+            Assert.Equal(new[] { "value=128", "value=256", "value=131" }, new[] { cobId("CobIdSyncMessage"), cobId("CobIdTimeStampObject"), cobId("CobIdEMCY") });
+            Assert.Contains("communicationError=1", rows);
+            Assert.Contains("specificError=0", rows);
+            DataGridViewRow guardTime = grid.Rows[rows.IndexOf("guardTime=100")];
 
-            guardTime.Cells[1].Value = "250";
+            guardTime.Cells[1].Value = "321";
             Assert.Equal("UDB*", Host.Get<TabControl>(page, "tabControlData").TabPages[1].Text);
             Host.Get<Button>(page, "buttonDownload").PerformClick();
 
-            Assert.Contains("guardTime=\"250\"", dtm.Channel.GetParameter(Drive));
+            // only whitespace and the cop prefix declaration of each rebuilt COBId may differ
+            System.Xml.XmlDocument after = new System.Xml.XmlDocument();
+            after.LoadXml(dtm.Channel.GetParameter(Drive).Replace(" xmlns:cop=\"#inlineSchema\"", ""));
+            Assert.Equal(before.Replace("guardTime=\"100\"", "guardTime=\"321\""), after.OuterXml);
+            Host.Get<TabControl>(window, "tabControl1").SelectedIndex = 6;
+            Control download = Host.Get<Control>(window, "pageDeviceDownloadConfiguration1");
+            Host.DownloadFirstDevice(download);
+            Assert.Contains("[Servo drive 3]  Passed", Host.Get<TextBox>(download, "textBoxErrorInfo").Text);
+            Assert.Contains("100C:00=4101", dtm.Channel.Find(Drive).Writes);
+            Assert.Contains("1029:01=01", dtm.Channel.Find(Drive).Writes);
             Close(window);
         }
 

@@ -72,6 +72,7 @@ namespace CANopenCommDTM.Tests
             Assert.Equal("250", Combo(page, "dcComboBoxBaudrate").Text);
             Assert.Equal("1000", Host.Get<dcTextBox>(page, "dcTextBoxTimeout").dscTextBox1.Text);
             Assert.Equal("125", dtm.GetParameterValue("P_BaudRate_ID"));
+            Assert.Equal(1000u, dtm.Channel.Timeout);
 
             Assert.True(window.ApplyChanges());
             Assert.Equal("250", dtm.GetParameterValue("P_BaudRate_ID"));
@@ -137,6 +138,30 @@ namespace CANopenCommDTM.Tests
         }
 
         [Fact]
+        public void ScanRangeModeWithAnEmptyNumberShowsItsBoxToFillIn()
+        {
+            StandInDtm dtm = Host.Dtm(root => ((XmlElement)root.SelectSingleNode("Parameters/Parameter[@id='P_ScanRange_ID']")).SetAttribute("value", "S;;;"));
+            Form form = Host.Show("gui", dtm);
+            CANopenCommGUI window = Host.Window<CANopenCommGUI>(form);
+            Host.Get<TabControl>(window, "tabControl1").SelectedIndex = 2;
+            Control ranges = Host.Get<Control>(Host.Get<PageScanRange>(window, "pageScanRange1"), "dcScanAddressRanges1");
+            TextBox single = Host.Get<TextBox>(ranges, "textBoxSingle");
+
+            Assert.True(Host.Get<RadioButton>(ranges, "radioButtonSingle").Checked);
+            Assert.True(single.Visible);
+            Assert.False(Host.Get<RadioButton>(ranges, "radioButtonRange").Enabled);
+            Key(single, '7');
+            Assert.True(Host.Get<RadioButton>(ranges, "radioButtonRange").Enabled);
+
+            Host.Get<RadioButton>(ranges, "radioButtonRange").Checked = true;
+            Assert.False(single.Visible);
+            Assert.True(Host.Get<TextBox>(ranges, "textBoxMin").Visible);
+            Assert.True(Host.Get<TextBox>(ranges, "textBoxMax").Visible);
+            Assert.False(Host.Get<RadioButton>(ranges, "radioButtonAll").Enabled);
+            Host.Close(form);
+        }
+
+        [Fact]
         public void LoggingTabStoresModeAndFileAndFlagsEmptyOrRelativeNames()
         {
             StandInDtm dtm = Host.Dtm(root => root.SetAttribute("privateDialog", "0"));
@@ -184,6 +209,8 @@ namespace CANopenCommDTM.Tests
                 autoAdapt.Checked = false;
                 Assert.True(panel.dcComboBoxBaudrate.Enabled);
                 Assert.True(Host.Get<Button>(panel, "buttonDefault").Enabled);
+                Host.Get<Button>(panel, "buttonDefault").PerformClick();
+                Assert.Equal(1000u, dtm.Channel.Timeout);
 
                 Combo(panel, "dcComboBoxBaudrate").SelectedIndex = 2;
                 Host.TypeInto(Host.Get<dcTextBox>(panel, "dcTextBox1"), "9");

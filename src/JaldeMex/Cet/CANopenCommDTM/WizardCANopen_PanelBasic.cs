@@ -105,9 +105,8 @@ namespace JaldeMex.Cet.CANopenCommDTM
             defaultBaudRate.SetControlString( value );
 
             INumberValue timeout = defaultBaudRate.GetNumberValueInterface( );
-            // The same DTM entry is cast to another interface. The live timeout is only pushed
-            // when it implements it.
-            ICANopenCommChannel dev = GlobalDataManager.GetEntry( guid + "DTM" ) as ICANopenCommChannel;
+            // The live timeout goes to the wizard's channel.
+            ICANopenCommChannel dev = GlobalDataManager.GetEntry( guid + "CommChannel" ) as ICANopenCommChannel;
 
             if ( null != timeout && null != dev )
             {
