@@ -42,12 +42,17 @@ namespace ControlsExample
             ParameterData mode;
             window.DataManager.GetParameterData("P_ScanMode_ID", out mode);
             scanMode.SetParameterData(mode);
-            scanMode.EnableMultimode(false);
 
             WizardCANopen_PanelAdvanced advanced = new WizardCANopen_PanelAdvanced();
             advanced.SetBounds(8, 256, 682, 160);
 
-            window.Controls.AddRange(new Control[] { chart, busLoad, scanAddress, scanMode, advanced });
+            // The frame's Apply button: writes what the user changed to the DTM.
+            Button apply = new Button();
+            apply.Text = "Apply";
+            apply.SetBounds(615, 168, 75, 25);
+            apply.Click += delegate { Console.WriteLine("Apply: " + window.ApplyChanges()); };
+
+            window.Controls.AddRange(new Control[] { chart, busLoad, scanAddress, scanMode, apply, advanced });
             Form form = new Form();
             form.Text = "CANopenCommDTM controls";
             form.ClientSize = new System.Drawing.Size(700, 424);

@@ -27,17 +27,25 @@ namespace FrameStandIn
             }
             FileSystemWatcher watcher = new FileSystemWatcher(AppDomain.CurrentDomain.BaseDirectory, "StandInData.xml");
             watcher.SynchronizingObject = form;
-            watcher.Changed += delegate
+            FileSystemEventHandler reload = delegate
             {
                 try
                 {
                     dtm.ReloadTopology();
+                    // The DTM answers new labels as after a language switch; the frame tells the window.
+                    IOnTheFlyLocalization localization = dtm.Window as IOnTheFlyLocalization;
+                    if (dtm.ReloadLabels() && localization != null)
+                        localization.UpdateLanguage();
                 }
                 catch (Exception error)
                 {
                     Console.Error.WriteLine("StandInData.xml: " + error.Message);
                 }
             };
+            // An editor that saves by renaming a new file over the old one raises Renamed or Created.
+            watcher.Changed += reload;
+            watcher.Created += reload;
+            watcher.Renamed += delegate (object sender, RenamedEventArgs e) { reload(sender, e); };
             watcher.EnableRaisingEvents = true;
             Application.Run(form);
             if (mode != "gui")

@@ -86,7 +86,8 @@ namespace FrameStandIn
                     devices.Add(device);
                     dtm.Send(messageNumbers.ADD_Entry, device.SystemTag);
                 }
-                else if (devices[index].ToXml() != device.ToXml() || devices[index].Configuration != device.Configuration)
+                else if (devices[index].ToXml() != device.ToXml() || devices[index].Configuration != device.Configuration
+                    || devices[index].Information != device.Information)
                 {
                     devices[index] = device;
                     dtm.Send(messageNumbers.UPDATE_Entry, device.SystemTag);

@@ -37,22 +37,7 @@ namespace FrameStandIn
             userLevel = int.Parse(root.GetAttribute("userLevel"));
             privateDialog = int.Parse(root.GetAttribute("privateDialog"));
             foreach (XmlElement item in root.SelectNodes("Parameters/Parameter"))
-            {
-                XmlNode xml = item.SelectSingleNode("Xml");
-                List<string> values = new List<string>(), labels = new List<string>();
-                foreach (XmlElement entry in item.SelectNodes("Enum"))
-                {
-                    values.Add(entry.GetAttribute("value"));
-                    labels.Add(entry.GetAttribute("label"));
-                }
-                parameters[item.GetAttribute("id")] = new Parameter
-                {
-                    Value = xml != null ? xml.InnerXml : item.GetAttribute("value"),
-                    Label = item.GetAttribute("label"),
-                    EnumValues = values.Count > 0 ? values.ToArray() : null,
-                    EnumLabels = values.Count > 0 ? labels.ToArray() : null
-                };
-            }
+                parameters[item.GetAttribute("id")] = Read(item);
             Frame = new StandInFrame(this);
             Channel = new StandInChannel(this);
             Channel.LoadDevices(root);
@@ -69,6 +54,51 @@ namespace FrameStandIn
         {
             Channel.LoadDevices(Load().DocumentElement);
         }
+
+        /// <summary>
+        /// Reads the parameters' labels and enum labels again from the data file, as the DTM core
+        /// answers them after the frame switched the language; their values stay. True when any
+        /// of them changed.
+        /// </summary>
+        public bool ReloadLabels()
+        {
+            bool changed = false;
+            foreach (XmlElement item in Load().DocumentElement.SelectNodes("Parameters/Parameter"))
+            {
+                Parameter parameter, read = Read(item);
+                if (!parameters.TryGetValue(item.GetAttribute("id"), out parameter)
+                    || (parameter.Label == read.Label && Join(parameter.EnumLabels) == Join(read.EnumLabels)))
+                    continue;
+                parameter.Label = read.Label;
+                parameter.EnumLabels = read.EnumLabels;
+                changed = true;
+            }
+            return changed;
+        }
+
+        private static Parameter Read(XmlElement item)
+        {
+            XmlNode xml = item.SelectSingleNode("Xml");
+            List<string> values = new List<string>(), labels = new List<string>();
+            foreach (XmlElement entry in item.SelectNodes("Enum"))
+            {
+                values.Add(entry.GetAttribute("value"));
+                labels.Add(entry.GetAttribute("label"));
+            }
+            return new Parameter
+            {
+                Value = xml != null ? xml.InnerXml : item.GetAttribute("value"),
+                Label = item.GetAttribute("label"),
+                EnumValues = values.Count > 0 ? values.ToArray() : null,
+                EnumLabels = values.Count > 0 ? labels.ToArray() : null
+            };
+        }
+
+        private static string Join(string[] labels)
+        {
+            return labels == null ? null : string.Join("\n", labels);
+        }
+
         public StandInFrame Frame { get; private set; }
 
         /// <summary>The window the DTM's messages go to.</summary>

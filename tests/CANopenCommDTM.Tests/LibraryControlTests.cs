@@ -55,8 +55,10 @@ namespace CANopenCommDTM.Tests
             RadioButton[] buttons = Host.Get<RadioButton[]>(mode, "radioButtons");
             Assert.Equal("Single point", buttons[0].Text);
             Assert.True(buttons[0].Checked);
-            Assert.False(buttons[1].Enabled);
+            Assert.True(buttons[1].Enabled);
 
+            mode.EnableMultimode(false);
+            Assert.False(buttons[1].Enabled);
             mode.EnableMultimode(true);
             Assert.True(buttons[1].Enabled);
             buttons[1].Checked = true;

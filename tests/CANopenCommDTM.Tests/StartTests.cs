@@ -1,6 +1,7 @@
 using System;
 using System.Reflection;
 using System.Windows.Forms;
+using System.Xml;
 using CANopen;
 using FrameStandIn;
 using JaldeMex.DtmGuiLibrary;
@@ -121,16 +122,33 @@ namespace CANopenCommDTM.Tests
         }
 
         [Fact]
-        public void LanguageUpdateSetsTheHelpFileAgainForTheLastTab()
+        public void LanguageUpdateShowsTheDtmsNewTextsKeepsTheValuesAndSetsTheHelpFileAgain()
         {
-            Form form = Host.Show("gui", Host.Dtm());
+            string data = Host.DataFile(null);
+            StandInDtm dtm = new StandInDtm(data);
+            Form form = Host.Show("gui", dtm);
             CANopenCommGUI window = Host.Window<CANopenCommGUI>(form);
+            ComboBox mode = Host.Find<ComboBox>(Host.Get<Control>(Host.Get<PageConfiguration>(window, "pageConfiguration1"), "dcComboBoxCommMode"));
+            mode.SelectedIndex = 1;
             Tabs(window).SelectedIndex = 3;
             Host.Get<HelpProvider>(window, "helpProvider").SetHelpKeyword(window, null);
 
+            XmlDocument document = new XmlDocument();
+            document.Load(data);
+            foreach (XmlElement item in document.SelectNodes("//Parameter[@id='P_CommMode_ID']/Enum | //Parameter[@id='P_ScanRange_ID']"))
+                item.SetAttribute("label", item.GetAttribute("label") + " (de)");
+            document.Save(data);
+            Assert.True(dtm.ReloadLabels());
             Assert.True(((IOnTheFlyLocalization)window).UpdateLanguage());
 
+            Assert.Equal(new object[] { "CANopen (de)", "Modbus TCP (de)" }, new[] { mode.Items[0], mode.Items[1] });
+            Assert.Equal(1, mode.SelectedIndex);
+            Control ranges = Host.Get<Control>(Host.Get<PageScanRange>(window, "pageScanRange1"), "dcScanAddressRanges1");
+            Assert.Equal("Scan range (de)", Host.Get<GroupBox>(ranges, "groupBox1").Text);
             Assert.Equal("ccomdtm_D-SE-0012826.htm", HelpKeyword(window));
+            window.ApplyChanges();
+            Assert.Equal("1", dtm.GetParameterValue("P_CommMode_ID"));
+            Assert.Equal("A;;;", dtm.GetParameterValue("P_ScanRange_ID"));
             Host.Close(form);
         }
 

@@ -68,6 +68,20 @@ namespace JaldeMex.DtmGuiLibrary
         }
 
         /// <summary>
+        /// Reads every parameter's label and enum labels again from the DTM, as it answers them
+        /// after a language switch. Values and pending edits stay.
+        /// </summary>
+        public void ReloadLabels()
+        {
+            foreach (ParameterData data in parameters.Values)
+            {
+                string[] values, labels;
+                handler.GetParameterEnumeration(data.Id, out values, out labels);
+                data.Relabel(handler.GetParameterLabel(data.Id), labels);
+            }
+        }
+
+        /// <summary>
         /// Writes every changed parameter to the DTM.
         /// </summary>
         public void ApplyChanges()
@@ -91,7 +105,7 @@ namespace JaldeMex.DtmGuiLibrary
     {
         private string value;
         private string lastValue;
-        private readonly string label;
+        private string label;
         private readonly List<dc> controls = new List<dc>();
         private bool notifying;
 
@@ -164,6 +178,12 @@ namespace JaldeMex.DtmGuiLibrary
             lastValue = newValue;
             if (value != newValue)
                 SetControlString(newValue);
+        }
+
+        internal void Relabel(string newLabel, string[] enumLabels)
+        {
+            label = newLabel;
+            EnumLabels = enumLabels;
         }
 
         internal void Applied()

@@ -175,10 +175,13 @@ namespace JaldeMex.DtmGuiLibrary
         }
 
         /// <summary>
-        /// Reloads the texts of every bound control.
+        /// Reads the parameters' labels again from the DTM and reloads the texts of every bound
+        /// control.
         /// </summary>
         public bool UpdateLanguage()
         {
+            if (DataManager != null)
+                DataManager.ReloadLabels();
             foreach (dc control in BoundControls(this))
                 control.UpdateLanguage();
             return true;
