@@ -87,17 +87,11 @@ namespace CANopen
                 if (parameterData != null && IconStatus.ErrorItem == null)
                 {
                     string para = parameterData.GetControlString();
-                    if (Validate(para))
-                    {
-                        SetValue(para);
-                        IconStatus.ControlState = ControlState.New;
-                    }
-                    else
-                    {
-                        // The chosen mode still shows its empty box, for the user to fill in.
-                        SetValue(para);
-                        IconStatus.ControlState = ControlState.Error;
-                    }
+                    bool valid = Validate(para);
+                    // The chosen mode shows its box even while its number is still empty, for the
+                    // user to fill in.
+                    SetValue(para);
+                    IconStatus.ControlState = valid ? ControlState.New : ControlState.Error;
                 }
 
             }
