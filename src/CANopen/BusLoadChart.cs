@@ -31,8 +31,8 @@ namespace CANopen
 
         /// <summary>
         /// The chart is drawn straight onto the control surface with CreateGraphics rather than in
-        /// a paint handler, so nothing redraws it after a repaint erases it. Hooking the parent's
-        /// Paint makes each parent repaint redraw the chart as well.
+        /// a paint handler. Hooking the parent's Paint and its own makes each repaint of either
+        /// redraw the chart after its background was erased.
         /// </summary>
         private void MyChart_Load(object sender, EventArgs e)
         {
@@ -41,6 +41,7 @@ namespace CANopen
             PaintLineChart();
             // To handle when chart is placed in a tab (to repaint)
             this.Parent.Paint += Parent_Paint;
+            this.Paint += Parent_Paint;
         }
 
         private void Parent_Paint(object sender, PaintEventArgs e)
@@ -147,18 +148,19 @@ namespace CANopen
             min_val = 0;
             max_val = 0;
 
-            // min_val and max_val start at 0, so max_val is never below 0. Only values1 sets the
-            // scale, so series 2 and 3 are plotted against the maximum of values1.
+            // min_val and max_val start at 0, so max_val is never below 0. All three series set
+            // the scale, so each is plotted within the chart area.
             float v1 = 1;
-            for (int i = 0; i < values1.Count; i++)
+            foreach (ArrayList values in new ArrayList[] { values1, values2, values3 })
+            for (int i = 0; i < values.Count; i++)
             {
-                if (min_val > (float)values1[i])
+                if (min_val > (float)values[i])
                 {
-                    min_val = (float)values1[i];
+                    min_val = (float)values[i];
                 }
-                if (max_val < (float)values1[i])
+                if (max_val < (float)values[i])
                 {
-                    max_val = (float)values1[i];
+                    max_val = (float)values[i];
                 }
             }
             // The ten Y ticks split H and max_val evenly. With H = 190 and max_val = 55, stepy =
@@ -190,31 +192,31 @@ namespace CANopen
 
             if (values1.Count > 0 || values2.Count > 0 || values3.Count > 0)
             {
-                // stepx is a whole number of pixels from the first non-empty series. For example,
-                // W = 311 with 12 samples gives 311 / 12 = 25, so the last sample sits at 12 * 25
-                // + 65 = 365.
+                // stepx comes from the first non-empty series. For example, W = 311 with 12 samples
+                // gives 311 / 12 = 25.9, so the last sample sits at 12 * 25.9 + 65 = 376.
                 if (values1.Count > 0)
                 {
-                    stepx = ((int)W / values1.Count);
+                    stepx = (W / values1.Count);
                 }
                 else if (values2.Count > 0)
                 {
-                    stepx = ((int)W / values2.Count);
+                    stepx = (W / values2.Count);
                 }
                 else
                 {
-                    stepx = ((int)W / values3.Count);
+                    stepx = (W / values3.Count);
                 }
             }
             else
             {
                 // No data
                 gr.DrawString(LocalizedLiterals.Select_data_to_be_displayed, new System.Drawing.Font(FontFamily.GenericSansSerif, 12), chartTitleColor, 80, 60);
+                gr.Dispose();
                 return;
             }
 
-            // X ticks and their 1-based labels follow the count of values1 only.
-            for (int i = 1; i <= values1.Count; i++)
+            // X ticks and their 1-based labels follow the series that set stepx.
+            for (int i = 1; i <= (int)Math.Round(W / stepx); i++)
             {
                 gr.DrawLine(p, new Point((int)(i * stepx + 65), (int)(H + 20 - 2)), new Point((int)(i * stepx + 65), (int)(H + 20 + 2)));
                 gr.DrawString(i.ToString(), new System.Drawing.Font(FontFamily.GenericSansSerif, 7), Brushes.Black, (float)(i * stepx + 65 - 7), (float)(H + 20 + 5));
@@ -253,6 +255,7 @@ namespace CANopen
             {
                 // Not enough data
                 gr.DrawString(LocalizedLiterals.Insufficient_Data_to_Display, new System.Drawing.Font(FontFamily.GenericSansSerif, 12), chartTitleColor, 80, 60);
+                gr.Dispose();
                 return;
             }
 
@@ -272,6 +275,7 @@ namespace CANopen
                 format.FormatFlags = StringFormatFlags.DirectionVertical;
                 gr.DrawString(yAxisTitle, new System.Drawing.Font(FontFamily.GenericSansSerif, 7), yAxisTitleColor, 5 - 1, 20, format);
             }
+            gr.Dispose();
         }
 
         /// <summary>

@@ -98,7 +98,10 @@ namespace CANopen
 		public override DatatypeDescriptor GetComplexDatatype()
 		{
 			// myType is filled only by GetParameterComplexDatatype, so that method is called once
-			// here to build it; it does not use the handle value.
+			// here to build it; it does not use the handle value. Before SetDataConnector there is
+			// no description, and null is returned as GetDatatypeInterface does.
+			if (DynmicEnumDescription == null)
+				return null;
 			if (DynmicEnumDescription.myType == null)
 			{
 				DatatypeDescriptor tmp;

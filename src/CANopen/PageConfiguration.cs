@@ -186,10 +186,10 @@ namespace CANopen
 				DataManager.GetParameterData(dcComboBoxCommMode.ParameterId, out pdata);
 
 				#region set value state
-				// A first name of "-" means no adapter. The communication mode then gets an
-				// irregular state and an override with the No_CANopen_USB_Adapter message.
-				// Otherwise the override is cleared.
-				if (dataFilterInterface.EnumMultilanguageValues[0].Equals("-"))
+				// An empty list or a first name of "-" means no adapter. The communication mode
+				// then gets an irregular state and an override with the No_CANopen_USB_Adapter
+				// message. Otherwise the override is cleared.
+				if (dataFilterInterface.EnumMultilanguageValues.Length == 0 || dataFilterInterface.EnumMultilanguageValues[0].Equals("-"))
 				{
 					dcComboBoxCommMode.IconStatus.SetValueState(pdata, ValueState.VALUE_IRREGULAR);
 

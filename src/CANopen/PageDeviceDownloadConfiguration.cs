@@ -110,34 +110,45 @@ namespace CANopen
             int Count = 1;
             textBoxErrorInfo.Clear();
             progressBar1.Value = 0;
-            // The whole download runs between ActivateBusLoad(0) and ActivateBusLoad(1).
+            // The whole download runs between ActivateBusLoad(0) and ActivateBusLoad(1); an error
+            // ends it with its message in the log, and the bus load is switched on again.
             channel.ActivateBusLoad(0);
-            // mache anzahl selektierter Zeilen Count
-            for (int i = 0; i < dataGridViewDevices.Rows.Count; i++)
+            try
             {
-                if (((bool)dataGridViewDevices.Rows[i].Cells[3].Value) == true)
+                // mache anzahl selektierter Zeilen Count
+                for (int i = 0; i < dataGridViewDevices.Rows.Count; i++)
                 {
-                    selectcount++;
-                }
-            }
-
-            for (int i = 0; i < dataGridViewDevices.Rows.Count; i++)
-            {
-                if (((bool)dataGridViewDevices.Rows[i].Cells[3].Value) == true)
-                {
-                    GetUDBandDownload(i);
-                    // This is integer division. With 3 ticked devices the bar shows 33, 66, then
-                    // 100 is forced on the last one, since 3 × 33 is 99. With nothing ticked this
-                    // line is never reached, so a selectcount of 0 is never divided by.
-                    progressBar1.Value = (100 / selectcount) * Count;
-                    if (Count == selectcount)
+                    if (((bool)dataGridViewDevices.Rows[i].Cells[3].Value) == true)
                     {
-                        progressBar1.Value = 100;
+                        selectcount++;
                     }
-                    Count += 1;
+                }
+
+                for (int i = 0; i < dataGridViewDevices.Rows.Count; i++)
+                {
+                    if (((bool)dataGridViewDevices.Rows[i].Cells[3].Value) == true)
+                    {
+                        GetUDBandDownload(i);
+                        // This is integer division. With 3 ticked devices the bar shows 33, 66, then
+                        // 100 is forced on the last one, since 3 × 33 is 99. With nothing ticked this
+                        // line is never reached, so a selectcount of 0 is never divided by.
+                        progressBar1.Value = (100 / selectcount) * Count;
+                        if (Count == selectcount)
+                        {
+                            progressBar1.Value = 100;
+                        }
+                        Count += 1;
+                    }
                 }
             }
-            channel.ActivateBusLoad(1);
+            catch (Exception ex)
+            {
+                textBoxErrorInfo.AppendText(System.DateTime.Now.ToLongTimeString() + " - " + ex.Message + System.Environment.NewLine);
+            }
+            finally
+            {
+                channel.ActivateBusLoad(1);
+            }
         }
 
         /// <summary>
@@ -256,11 +267,10 @@ namespace CANopen
                     // nodes where index = nodename
                     case "cop:ErrorBehaviorObject":
                     case "cop:ConsumerHeartbeatTimeList":
-                        // Both counters advance on every child, whatever its name, so the subindex
-                        // follows the child's position. A cop:SpecificError in second place gets
-                        // 3, and a cop:ConsumerHeartbeatTime in second place gets 2. Other
-                        // children take their subindex from GetIndexSubIndex, for example
-                        // cop:CanOpenCommunicationError gets 1.
+                        // Specific errors are numbered from 2 in the order they come, after
+                        // cop:CanOpenCommunicationError, which gets 1 from GetIndexSubIndex. The
+                        // heartbeat counter advances on every child, so a
+                        // cop:ConsumerHeartbeatTime in second place gets 2.
                         int SpecificError = 2;
                         int ConsumerHeartbeatTimeList = 1; ;
                         foreach (XmlNode subnode in firstmanynode)
@@ -270,13 +280,13 @@ namespace CANopen
                             if (subnode.Name == "cop:SpecificError")
                             {
                                 subIndex = SpecificError.ToString();
+                                SpecificError++;
                             }
                             else if (subnode.Name == "cop:ConsumerHeartbeatTime")
                             {
                                 subIndex = ConsumerHeartbeatTimeList.ToString();
                             }
                             Download(nodeID, position, Index, subIndex, subnode, "0", firstmanynode);
-                            SpecificError++;
                             ConsumerHeartbeatTimeList++;
                         }
                         break;

@@ -1420,18 +1420,29 @@ namespace CANopen
                         value = GetRowDataObjectValues(new DataObject("minValue", "maxValue", "value", "default", "fdt:writeAccess"), node.ChildNodes.Item(0), countRows);
                         InhibitTime = "<cop:InhibitTime>" + GetXMLDataObject(value[0], value[1], value[2], value[3], value[4]) + "</cop:InhibitTime>";
                     }
-                    if (((string)dataGridViewData.Rows[index].Cells[0].Value).CompareTo("cop:EventTime") == 0)
+                    if (((string)dataGridViewData.Rows[index].Cells[0].Value).CompareTo("cop:CompatibilityEntry") == 0)
                     {
                         value = GetRowDataObjectValues(new DataObject("minValue", "maxValue", "value", "default", "fdt:writeAccess"), node.ChildNodes.Item(0), countRows);
-                        EventTimer = "<cop:EventTime>" + GetXMLDataObject(value[0], value[1], value[2], value[3], value[4]) + "</cop:EventTime>";
+                        CompatibilityEntry = "<cop:CompatibilityEntry>" + GetXMLDataObject(value[0], value[1], value[2], value[3], value[4]) + "</cop:CompatibilityEntry>";
+                    }
+                    if (((string)dataGridViewData.Rows[index].Cells[0].Value).CompareTo("cop:EventTimer") == 0)
+                    {
+                        value = GetRowDataObjectValues(new DataObject("minValue", "maxValue", "value", "default", "fdt:writeAccess"), node.ChildNodes.Item(0), countRows);
+                        EventTimer = "<cop:EventTimer>" + GetXMLDataObject(value[0], value[1], value[2], value[3], value[4]) + "</cop:EventTimer>";
 
                     }
+                    if (((string)dataGridViewData.Rows[index].Cells[0].Value).CompareTo("cop:SyncStartValue") == 0)
+                    {
+                        value = GetRowDataObjectValues(new DataObject("minValue", "maxValue", "value", "default", "fdt:writeAccess"), node.ChildNodes.Item(0), countRows);
+                        SyncStartValue = "<cop:SyncStartValue>" + GetXMLDataObject(value[0], value[1], value[2], value[3], value[4]) + "</cop:SyncStartValue>";
+                    }
                     // A name row marks the start of the next parameter. The index check keeps the
-                    // first name row from emitting a parameter before any index has been read.
+                    // first name row from emitting a parameter before any index has been read. The
+                    // children collected so far belong to the emitted parameter only.
                     if (((string)dataGridViewData.Rows[index].Cells[0].Value).CompareTo("cop:PDOParameter") == 0 && index1.CompareTo("") != 0)
                     {
                         xml = xml + GetXMLPDOParam(index1, name, COBId, TransmissionType, InhibitTime, CompatibilityEntry, EventTimer, SyncStartValue);
-
+                        COBId = TransmissionType = InhibitTime = CompatibilityEntry = EventTimer = SyncStartValue = "";
                     }
                     index = countRows;
 
@@ -1476,7 +1487,8 @@ namespace CANopen
                     index+=8;
                     String COBIdRx = "<cop:COBIdRx>" + GetXMLCOBID(valueCobId[0], valueCobId[1], GetXMLDataObject(valueCobId[2], valueCobId[3], valueCobId[4], valueCobId[5], valueCobId[6])) + "</cop:COBIdRx>";
                     String[] valueCobId1 = GetRowCobIValues(new COBID("dependsOnNodeId", "offset", new DataObject("minValue", "maxValue", "value", "default", "fdt:writeAccess")), node1.ChildNodes.Item(0), index);
-                    index += 8;
+                    // Steps over the seven COBIdTx rows onto the next SDOParameter's name row.
+                    index += 7;
                     String COBIdTx = "<cop:COBIdTx>" + GetXMLCOBID(valueCobId1[0], valueCobId1[1], GetXMLDataObject(valueCobId1[2], valueCobId1[3], valueCobId1[4], valueCobId1[5], valueCobId1[6])) + "</cop:COBIdTx>";
                     // Rx is always emitted before Tx, whatever order the children had in the
                     // source element.
@@ -1502,16 +1514,17 @@ namespace CANopen
             if (node != null)
             {
                 // Writes the first CanOpenCommunicationError element from the rows at
-                // indexErrorBehaviorObject. The row's label names the attribute, so the element
-                // must carry it.
-                node.Attributes[(string)dataGridViewData.Rows[index].Cells[0].Value].InnerText = dataGridViewData.Rows[index].Cells[1].Value.ToString();
+                // indexErrorBehaviorObject. The row's label names the attribute; an element without
+                // it is left as it is, and both rows are stepped over either way.
+                if (node.Attributes[attributeErrorBehaviorObject.CommunicationError] != null)
+                    node.Attributes[(string)dataGridViewData.Rows[index].Cells[0].Value].InnerText = dataGridViewData.Rows[index].Cells[1].Value.ToString();
                 index += 1;
                 String AtrWriteAccess = ((string)dataGridViewData.Rows[index].Cells[1].Value);
                 if (AtrWriteAccess != "")
                 {
                     node.Attributes[attributeErrorBehaviorObject.WriteAccess].InnerText = AtrWriteAccess;
-                    index += 1;
                 }
+                index += 1;
             }
             XmlNodeList nodes2 = doc.GetElementsByTagName("cop:SpecificError");
             SpecificError attributeErrorBehaviorObject2 = (SpecificError)this.attributeErrorBehaviorObject[1];
@@ -1521,14 +1534,15 @@ namespace CANopen
                 node = nodes2.Item(i);
                 if (node != null)
                 {
-                    node.Attributes[(string)dataGridViewData.Rows[index].Cells[0].Value].InnerText = dataGridViewData.Rows[index].Cells[1].Value.ToString();
+                    if (node.Attributes[attributeErrorBehaviorObject2.SpecificErrorDesc] != null)
+                        node.Attributes[(string)dataGridViewData.Rows[index].Cells[0].Value].InnerText = dataGridViewData.Rows[index].Cells[1].Value.ToString();
                     index += 1;
                     String AtrWriteAccess = ((string)dataGridViewData.Rows[index].Cells[1].Value);
                     if (AtrWriteAccess != "")
                     {
                         node.Attributes[attributeErrorBehaviorObject2.WriteAccess].InnerText = AtrWriteAccess;
-                        index += 1;
                     }
+                    index += 1;
                 }
             }
         }
@@ -1552,7 +1566,8 @@ namespace CANopen
             {
                 // Same two-row layout as ProducerHeartbeatTime, read at
                 // indexSynchronousCounterOverflowValue.
-                node.Attributes[(string)dataGridViewData.Rows[indexSynchronousCounterOverflowValue].Cells[0].Value].InnerText = dataGridViewData.Rows[indexSynchronousCounterOverflowValue].Cells[1].Value.ToString();
+                if (node.Attributes[attributeSynchronousCounterOverflowValue[0]] != null)
+                    node.Attributes[(string)dataGridViewData.Rows[indexSynchronousCounterOverflowValue].Cells[0].Value].InnerText = dataGridViewData.Rows[indexSynchronousCounterOverflowValue].Cells[1].Value.ToString();
                 String atrwriteaccess = ((string)dataGridViewData.Rows[indexSynchronousCounterOverflowValue + 1].Cells[1].Value);
                 if (atrwriteaccess != "")
                 {
@@ -1570,9 +1585,10 @@ namespace CANopen
             if (node != null)
             {
                 // The label in column 0 of the section's first row is used as the attribute name.
-                // node.Attributes returns null for an absent name, so the element must carry that
-                // attribute for the assignment to succeed.
-                node.Attributes[(string)dataGridViewData.Rows[indexProducerHeartbeatTime].Cells[0].Value].InnerText = dataGridViewData.Rows[indexProducerHeartbeatTime].Cells[1].Value.ToString();
+                // node.Attributes returns null for an absent name, shown as a placeholder row, and
+                // then the element is left as it is.
+                if (node.Attributes[attributeProducerHeartbeatTime[0]] != null)
+                    node.Attributes[(string)dataGridViewData.Rows[indexProducerHeartbeatTime].Cells[0].Value].InnerText = dataGridViewData.Rows[indexProducerHeartbeatTime].Cells[1].Value.ToString();
                 // The write-access row sits directly below the value row. An empty string leaves
                 // the existing attribute untouched.
                 String atrWriteAccess =( (string)dataGridViewData.Rows[indexProducerHeartbeatTime + 1].Cells[1].Value);
@@ -1591,13 +1607,15 @@ namespace CANopen
                 XmlNode node = nodes.Item(i);
                 if (node != null)
                 {
-                    node.Attributes[(string)dataGridViewData.Rows[index].Cells[0].Value].InnerText = dataGridViewData.Rows[index].Cells[1].Value.ToString();
+                    if (node.Attributes[attributeConsumerHeartbeatTimeList[0]] != null)
+                        node.Attributes[(string)dataGridViewData.Rows[index].Cells[0].Value].InnerText = dataGridViewData.Rows[index].Cells[1].Value.ToString();
                     String AtrWriteAccess = ((string)dataGridViewData.Rows[index].Cells[1].Value);
                     if (AtrWriteAccess != "")
                     {
                         node.Attributes[(string)attributeConsumerHeartbeatTimeList[0]].InnerText = AtrWriteAccess;
-                        index += 1;
                     }
+                    // Each element has one row, placeholder or not.
+                    index += 1;
                 }
             }
         }
@@ -1608,7 +1626,8 @@ namespace CANopen
             if (node != null)
             {
                 // Same two-row layout as ProducerHeartbeatTime, read at indexInhibitTimeEMCY.
-                node.Attributes[(string)dataGridViewData.Rows[indexInhibitTimeEMCY].Cells[0].Value].InnerText = dataGridViewData.Rows[indexInhibitTimeEMCY].Cells[1].Value.ToString();
+                if (node.Attributes[attributeInhibitTimeEMCY[0]] != null)
+                    node.Attributes[(string)dataGridViewData.Rows[indexInhibitTimeEMCY].Cells[0].Value].InnerText = dataGridViewData.Rows[indexInhibitTimeEMCY].Cells[1].Value.ToString();
                 string atrwriteaccess = ((string)dataGridViewData.Rows[indexInhibitTimeEMCY+ 1].Cells[1].Value);
                 if (atrwriteaccess != "")
                 {
@@ -1653,7 +1672,8 @@ namespace CANopen
             if (node != null)
             {
                 // Same two-row layout as ProducerHeartbeatTime, read at indexLifeTimeFactor.
-                node.Attributes[(string)dataGridViewData.Rows[indexLifeTimeFactor].Cells[0].Value].InnerText = dataGridViewData.Rows[indexLifeTimeFactor].Cells[1].Value.ToString();
+                if (node.Attributes[attributeLifeTimeFactor[0]] != null)
+                    node.Attributes[(string)dataGridViewData.Rows[indexLifeTimeFactor].Cells[0].Value].InnerText = dataGridViewData.Rows[indexLifeTimeFactor].Cells[1].Value.ToString();
 
                
                 String atrwriteaccess = ((string)dataGridViewData.Rows[indexLifeTimeFactor + 1].Cells[1].Value);
@@ -1672,7 +1692,8 @@ namespace CANopen
             {
                 // Same two-row layout as ProducerHeartbeatTime: the value at indexGuardTime and
                 // write access one row below.
-                node.Attributes[(string)dataGridViewData.Rows[indexGuardTime].Cells[0].Value].InnerText = dataGridViewData.Rows[indexGuardTime].Cells[1].Value.ToString();
+                if (node.Attributes[attributeGuardTime[0]] != null)
+                    node.Attributes[(string)dataGridViewData.Rows[indexGuardTime].Cells[0].Value].InnerText = dataGridViewData.Rows[indexGuardTime].Cells[1].Value.ToString();
 
                 string atrwriteaccess = ((string)dataGridViewData.Rows[indexGuardTime + 1].Cells[1].Value);
                 if (atrwriteaccess != "")

@@ -192,8 +192,8 @@ namespace CANopen
             this.Controls.Add(this.progressBar1);
             this.Name = "dcBusLoad";
             this.ParameterId = "P_NbBusMsgs_ID";
-            this.PerformLayout();
             this.ResumeLayout(false);
+            this.PerformLayout();
 
 		}
 

@@ -260,10 +260,15 @@ namespace CANopen
         private void radioButton_CheckedChanged(object sender, EventArgs e)
         {
             // This fires for the button being cleared as well as for the one being set, so one
-            // switch can send the string more than once.
+            // switch can send the string more than once. A box out of range sends nothing and
+            // marks the control as in error.
             if (parameterData != null)
             {
-                parameterData.SetControlString(GetParaString());
+                string paraString = GetParaString();
+                if (paraString.Equals("ERROR"))
+                    IconStatus.ControlState = ControlState.Error;
+                else
+                    parameterData.SetControlString(paraString);
             }
         }
 

@@ -96,9 +96,9 @@ namespace CANopenCommDTM.Tests
             Assert.Contains("100C:00=6400", writes);
             Assert.Contains("100D:00=03", writes);
             Assert.Contains("1006:00=10270000", writes);
-            // error behaviour: subindex by position, one byte each
+            // error behaviour: communication error at 1, specific errors from 2, one byte each
             Assert.Contains("1029:01=01", writes);
-            Assert.Contains("1029:03=00", writes);
+            Assert.Contains("1029:02=00", writes);
             // device parameters are written as they stand
             Assert.Contains("6060:00=0a", writes);
             // COB-IDs are first marked invalid, the time stamp cleared
@@ -125,6 +125,69 @@ namespace CANopenCommDTM.Tests
             Assert.Contains("[Servo drive 99]  Timeout Index: 1005 Subindex: 0", log);
             Assert.Contains("[Servo drive 99]  Passed", log);
             Assert.Empty(dtm.Channel.Find(Drive).Writes);
+            Close(window);
+        }
+
+        [Fact]
+        public void AValueThatCannotBeWrittenEndsTheDownloadWithItsMessageAndTheBusLoadOn()
+        {
+            StandInDtm dtm = Host.Dtm(root => Configuration(root, "guardTime=\"100\"", "guardTime=\"70000\""));
+            CANopenCommGUI window = Open(dtm, 1, 6);
+            Control page = Host.Get<Control>(window, "pageDeviceDownloadConfiguration1");
+            Host.DownloadFirstDevice(page);
+
+            string log = Host.Get<TextBox>(page, "textBoxErrorInfo").Text;
+            Assert.Contains(" - " + LocalizedLiterals.Odd_length_not_allowed, log);
+            Assert.DoesNotContain("Passed", log);
+            Assert.True(dtm.Channel.BusLoadActive);
+            Close(window);
+        }
+
+        /// <summary>Replaces text in the configuration of the servo drive.</summary>
+        private static void Configuration(System.Xml.XmlElement root, string text, string by)
+        {
+            System.Xml.XmlNode configuration = root.SelectSingleNode("Devices/Device[@systemTag='" + Drive + "']/Configuration");
+            configuration.InnerXml = configuration.InnerXml.Replace(text, by);
+        }
+
+        private static string DataObject(string value)
+        {
+            return "<cop:DataObject minValue=\"0\" maxValue=\"65535\" value=\"" + value + "\" default=\"" + value + "\" fdt:writeAccess=\"1\" />";
+        }
+
+        private static string CobId(string element, string offset, string value)
+        {
+            return "<" + element + "><cop:COBId dependsOnNodeId=\"1\" offset=\"" + offset + "\">" + DataObject(value) + "</cop:COBId></" + element + ">";
+        }
+
+        [Fact]
+        public void UdbDownloadKeepsEveryEntryOfListsAndOfAttributesLeftOut()
+        {
+            StandInDtm dtm = Host.Dtm(root =>
+            {
+                Configuration(root, "<cop:ProducerHeartbeatTime producerHeartbeatTime=\"500\"", "<cop:ProducerHeartbeatTime");
+                Configuration(root, "<cop:ConsumerHeartbeatTime ", "<cop:ConsumerHeartbeatTime consumerHeartbeatTime=\"\" fdt:writeAccess=\"1\" /><cop:ConsumerHeartbeatTime ");
+                Configuration(root, "communicationError=\"1\" fdt:writeAccess=\"1\"", "communicationError=\"1\"");
+                Configuration(root, "<cop:PDOParameterList>", "<cop:SDOParameterList>"
+                    + "<cop:SDOParameter index=\"4608\" canNodeID=\"3\">" + CobId("cop:COBIdRx", "1536", "1539") + CobId("cop:COBIdTx", "1408", "1411") + "</cop:SDOParameter>"
+                    + "<cop:SDOParameter index=\"4609\" canNodeID=\"4\">" + CobId("cop:COBIdRx", "1536", "1540") + CobId("cop:COBIdTx", "1408", "1412") + "</cop:SDOParameter>"
+                    + "</cop:SDOParameterList><cop:PDOParameterList>");
+                Configuration(root, "</cop:TransmissionType></cop:PDOParameter>", "</cop:TransmissionType>"
+                    + "<cop:InhibitTime>" + DataObject("10") + "</cop:InhibitTime><cop:CompatibilityEntry>" + DataObject("0") + "</cop:CompatibilityEntry>"
+                    + "<cop:EventTimer>" + DataObject("100") + "</cop:EventTimer><cop:SyncStartValue>" + DataObject("2") + "</cop:SyncStartValue></cop:PDOParameter>"
+                    + "<cop:PDOParameter index=\"6145\" name=\"TPDO2\"><cop:COBId dependsOnNodeId=\"1\" offset=\"640\">" + DataObject("643") + "</cop:COBId>"
+                    + "<cop:TransmissionType>" + DataObject("254") + "</cop:TransmissionType></cop:PDOParameter>");
+            });
+            CANopenCommGUI window = Open(dtm, 1, 7);
+            Control page = Host.Get<Control>(window, "pageUDBParameters1");
+            TreeView devices = Host.Get<TreeView>(page, "treeViewDevices");
+            string before = dtm.Channel.GetParameter(Drive);
+            devices.SelectedNode = devices.Nodes[Drive];
+            Host.Get<Button>(page, "buttonDownload").PerformClick();
+
+            System.Xml.XmlDocument after = new System.Xml.XmlDocument();
+            after.LoadXml(dtm.Channel.GetParameter(Drive).Replace(" xmlns:cop=\"#inlineSchema\"", ""));
+            Assert.Equal(before, after.OuterXml);
             Close(window);
         }
 

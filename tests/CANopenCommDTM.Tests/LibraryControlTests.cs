@@ -19,15 +19,21 @@ namespace CANopenCommDTM.Tests
         }
 
         [Fact]
-        public void ChartScalesFromTheFirstSeries()
+        public void ChartScalesFromAllSeriesAndRedrawsWhenItselfIsRepainted()
         {
             BusLoadChart chart = Host.Find<BusLoadChart>(ShowExample(Host.Dtm()));
 
             chart.LoadValues(new float[] { 1, 5, 2 }, "a", new float[] { 100, 200 }, "b", null, null);
             chart.PaintLineChart();
 
-            Assert.Equal(5f, Host.Get<float>(chart, "max_val"));
-            Assert.Equal((float)((int)(chart.Width - 100) / 3), Host.Get<float>(chart, "stepx"));
+            Assert.Equal(200f, Host.Get<float>(chart, "max_val"));
+            Assert.Equal((chart.Width - 100) / 3f, Host.Get<float>(chart, "stepx"));
+
+            chart.LoadValues(new float[] { 1, 2 }, "a", null, null, null, null);
+            chart.Invalidate();
+            chart.Update();
+            Application.DoEvents();
+            Assert.Equal(2f, Host.Get<float>(chart, "max_val"));
             chart.FindForm().Close();
         }
 

@@ -55,6 +55,7 @@ namespace CANopenCommDTM.Tests
             PageConfiguration page = Host.Get<PageConfiguration>(window, "pageConfiguration1");
 
             Assert.Equal(new[] { "125", "250", "500", "1000" }, Items(Combo(page, "dcComboBoxBaudrate")));
+            Assert.Null(new DataFilterDynamicEnum().GetComplexDatatype());
             Assert.Equal(new[] { "USB-to-CAN adapter A1" }, Items(Combo(page, "dcComboBoxInterface")));
             Assert.Equal(new[] { "CANopen", "Modbus TCP" }, Items(Combo(page, "dcComboBoxCommMode")));
 
@@ -106,6 +107,31 @@ namespace CANopenCommDTM.Tests
             Host.Close(form);
         }
 
+        /// <summary>A DTM whose refreshed adapter list has no entry at all.</summary>
+        private class DtmWithAnEmptyAdapterList : StandInDtm, CANOPENCOMMUNICATIONDTMLib.IUSB_to_CANopenCommunicationDTM
+        {
+            public DtmWithAnEmptyAdapterList() : base(Host.DataFile(null)) { }
+
+            public new void RefreshDeviceList()
+            {
+                SetParameterValue("P_AvailDevice_ID", "<CANDevices />");
+            }
+        }
+
+        [Fact]
+        public void AnEmptyAdapterListAfterRefreshMakesCANopenUnavailable()
+        {
+            Form form = Host.Show("gui", new DtmWithAnEmptyAdapterList());
+            PageConfiguration page = Host.Get<PageConfiguration>(Host.Window<CANopenCommGUI>(form), "pageConfiguration1");
+            Assert.Equal(string.Empty, IconMessage(Host.Get<Control>(page, "dcComboBoxCommMode")));
+
+            Host.Get<Button>(page, "buttonUpdate").PerformClick();
+
+            Assert.Empty(Items(Combo(page, "dcComboBoxInterface")));
+            Assert.Equal(LocalizedLiterals.No_CANopen_USB_Adapter, IconMessage(Host.Get<Control>(page, "dcComboBoxCommMode")));
+            Host.Close(form);
+        }
+
         [Fact]
         public void ScanRangeAcceptsOnlyAddressesOneTo126AndStoresTheMode()
         {
@@ -132,6 +158,14 @@ namespace CANopenCommDTM.Tests
             Assert.Equal("R;3;40;", dtm.GetParameterValue("P_ScanRange_ID"));
 
             Host.Get<RadioButton>(ranges, "radioButtonAll").Checked = true;
+            window.ApplyChanges();
+            Assert.Equal("A;;;", dtm.GetParameterValue("P_ScanRange_ID"));
+
+            // a number pasted past the key filter is out of range: switching to its mode sends nothing
+            Host.Get<RadioButton>(ranges, "radioButtonSingle").Checked = true;
+            single.Text = "300";
+            Host.Get<RadioButton>(ranges, "radioButtonAll").Checked = true;
+            Host.Get<RadioButton>(ranges, "radioButtonSingle").Checked = true;
             window.ApplyChanges();
             Assert.Equal("A;;;", dtm.GetParameterValue("P_ScanRange_ID"));
             Host.Close(form);
@@ -233,6 +267,17 @@ namespace CANopenCommDTM.Tests
             Assert.False(Host.Get<Control>(panel, "dcTextBoxTimeout").Visible);
             Assert.False(Host.Get<Control>(panel, "label3").Visible);
             Assert.True(Host.Get<Control>(panel, "dcTextBox1").Visible);
+            Host.Close(form);
+        }
+
+        [Fact]
+        public void ConnectionWizardLaysOutItsPanelsEvenWhenTheBaudRatesCannotBeRead()
+        {
+            StandInDtm dtm = Host.Dtm(root => root.SelectSingleNode("Parameters/Parameter[@id='P_Config_ID']/Xml").InnerText = "none");
+            Form form = Host.Show("wizard", dtm);
+            WizardCANopen wizard = Host.Window<WizardCANopen>(form);
+
+            Assert.Equal(wizard.ClientSize.Height, Host.Get<Control>(wizard, "panelMain").Height + Host.Get<Control>(wizard, "panelButtons").Height);
             Host.Close(form);
         }
     }

@@ -149,8 +149,8 @@ namespace JaldeMex.Cet.CANopenCommDTM {
                 // Bei Änderung des Filters muss immer UpdateLanguage auf dcComboBox aufgerufen werden!
                 this.wizardCANopen_PanelBasic1.dcComboBoxBaudrate.UpdateLanguage();
                 this.wizardCANopen_PanelBasic1.dcComboBoxInterface.UpdateLanguage();
-                this.ResumeLayout(false);
             } catch (Exception) { }
+            this.ResumeLayout(false);
         }
 
         private void ok_Click(object sender, EventArgs e) {
