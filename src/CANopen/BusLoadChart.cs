@@ -190,22 +190,13 @@ namespace CANopen
                 }
             }
 
+            // The X axis follows the first non-empty series.
+            int samples = values1.Count > 0 ? values1.Count : (values2.Count > 0 ? values2.Count : values3.Count);
             if (values1.Count > 0 || values2.Count > 0 || values3.Count > 0)
             {
-                // stepx comes from the first non-empty series. For example, W = 311 with 12 samples
-                // gives 311 / 12 = 25.9, so the last sample sits at 12 * 25.9 + 65 = 376.
-                if (values1.Count > 0)
-                {
-                    stepx = (W / values1.Count);
-                }
-                else if (values2.Count > 0)
-                {
-                    stepx = (W / values2.Count);
-                }
-                else
-                {
-                    stepx = (W / values3.Count);
-                }
+                // For example, W = 311 with 12 samples gives stepx = 311 / 12 = 25.9, so the last
+                // sample sits at 12 * 25.9 + 65 = 376.
+                stepx = W / samples;
             }
             else
             {
@@ -215,8 +206,8 @@ namespace CANopen
                 return;
             }
 
-            // X ticks and their 1-based labels follow the series that set stepx.
-            for (int i = 1; i <= (int)Math.Round(W / stepx); i++)
+            // X ticks and their 1-based labels, one per sample of that series.
+            for (int i = 1; i <= samples; i++)
             {
                 gr.DrawLine(p, new Point((int)(i * stepx + 65), (int)(H + 20 - 2)), new Point((int)(i * stepx + 65), (int)(H + 20 + 2)));
                 gr.DrawString(i.ToString(), new System.Drawing.Font(FontFamily.GenericSansSerif, 7), Brushes.Black, (float)(i * stepx + 65 - 7), (float)(H + 20 + 5));
