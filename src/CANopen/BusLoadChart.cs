@@ -176,13 +176,13 @@ namespace CANopen
                 // print every label as 0.
                 if (max_val < 1)
                 {
-                    gr.DrawString((v1 * i).ToString(), new System.Drawing.Font(FontFamily.GenericSansSerif, 7), Brushes.Black, 20, (float)(H + 20 - i * stepy - 6));
+                    gr.DrawString((v1 * i).ToString(), new System.Drawing.Font(FontFamily.GenericSansSerif, 7), Brushes.Black, 20, H + 20 - i * stepy - 6);
                 }
                 else
                 {
-                    gr.DrawString(((int)(v1 * i)).ToString(), new System.Drawing.Font(FontFamily.GenericSansSerif, 7), Brushes.Black, 20, (float)(H + 20 - i * stepy - 6));
+                    gr.DrawString(((int)(v1 * i)).ToString(), new System.Drawing.Font(FontFamily.GenericSansSerif, 7), Brushes.Black, 20, H + 20 - i * stepy - 6);
                 }
-                if (HLines == true)
+                if (HLines)
                 {
                     Pen g = new Pen(Color.LightGray);
                     g.DashStyle = DashStyle.Dash;
@@ -210,7 +210,7 @@ namespace CANopen
             for (int i = 1; i <= samples; i++)
             {
                 gr.DrawLine(p, new Point((int)(i * stepx + 65), (int)(H + 20 - 2)), new Point((int)(i * stepx + 65), (int)(H + 20 + 2)));
-                gr.DrawString(i.ToString(), new System.Drawing.Font(FontFamily.GenericSansSerif, 7), Brushes.Black, (float)(i * stepx + 65 - 7), (float)(H + 20 + 5));
+                gr.DrawString(i.ToString(), new System.Drawing.Font(FontFamily.GenericSansSerif, 7), Brushes.Black, i * stepx + 65 - 7, H + 20 + 5);
                 if (VLines)
                 {
                     Pen g = new Pen(Brushes.Gray, 1);
@@ -255,7 +255,7 @@ namespace CANopen
             {
                 // The title is centred under the axis. With 411 x 240 it lands at x = (60 + 311 +
                 // 80) / 2 = 225 and y = 20 + 190 + 13 = 223.
-                gr.DrawString(xAxisTitle, new System.Drawing.Font(FontFamily.GenericSansSerif, 7), xAxisTitleColor, (int)((60 + (this.Width - 100) + 20 + 60) / 2), (20 + (this.Height - 50)) + 13);
+                gr.DrawString(xAxisTitle, new System.Drawing.Font(FontFamily.GenericSansSerif, 7), xAxisTitleColor, (60 + (this.Width - 100) + 20 + 60) / 2, (20 + (this.Height - 50)) + 13);
             }
 
             // Y axis
@@ -279,27 +279,21 @@ namespace CANopen
             // Draw lines
             Pen p = new Pen(brush, 1);
             Point[] points = new Point[values.Count];
-            bool updated = false;
             for (int i = 0; i < values.Count; i++)
             {
-                points[i].X = (int)((int)((i + 1) * stepx + 65));
+                points[i].X = (int)((i + 1) * stepx + 65);
                 if (max_val != 0)
                 {
                     float v = ((100 * (float)values[i]) / max_val);
-                    points[i].Y = (int)(verticalLineMax + (1 * H * ((100 - v) / 100)));
+                    points[i].Y = (int)(verticalLineMax + H * ((100 - v) / 100));
                 }
                 else
                 {
-                    points[i].Y = (int)(verticalLineMax + (1 * (H)));
+                    points[i].Y = (int)(verticalLineMax + H);
                 }
                 graph.FillRectangle(brush, points[i].X - 2, points[i].Y - 2, 5, 5);
-                if (!updated)
-                {
-                    updated = true;
-                }
             }
             graph.DrawLines(p, points);
-            return;
         }
 
         /// <summary>
@@ -329,8 +323,7 @@ namespace CANopen
             {
                 foreach (float v in v1)
                 {
-                    float numericValue = (float)v;
-                    values1.Add(numericValue);
+                    values1.Add(v);
                 }
                 name1 = n1;
             }
@@ -340,8 +333,7 @@ namespace CANopen
             {
                 foreach (float v in v2)
                 {
-                    float numericValue = (float)v;
-                    values2.Add(numericValue);
+                    values2.Add(v);
                 }
                 name2 = n2;
             }
@@ -351,8 +343,7 @@ namespace CANopen
             {
                 foreach (float v in v3)
                 {
-                    float numericValue = (float)v;
-                    values3.Add(numericValue);
+                    values3.Add(v);
                 }
                 name3 = n3;
             }

@@ -354,14 +354,12 @@ namespace CANopen
                 // over messageNumbers handles them. Any other type leaves message at 0.
                 if (vMessage is uint)
                 {
-                    uint uMessage = (uint)vMessage;
-                    message = (long)uMessage;
+                    message = (uint)vMessage;
                 }
 
                 if (vMessage is int)
                 {
-                    int iMessage = (int)vMessage;
-                    message = (long)iMessage;
+                    message = (int)vMessage;
                 }
 
                 string data;
@@ -443,12 +441,10 @@ namespace CANopen
                 bool retValuesValid = true;
                 while (enumerator.MoveNext())
                 {
-                    string systemTag = enumerator.Key.ToString();
                     ArrayList temp = (ArrayList)enumerator.Value;
                     string value = (string)temp[0];
-                    int color = (int)temp[1];
 
-                    if (!ToolLib.Tools.IsValueInRange(value, (long)1, (long)126))
+                    if (!ToolLib.Tools.IsValueInRange(value, 1, 126))
                         retValuesValid = false;
                 }
 
