@@ -135,7 +135,7 @@ namespace CANopen
 			resources.ApplyResources(this.buttonDefault, "buttonDefault");
 			this.buttonDefault.Name = "buttonDefault";
 			this.buttonDefault.UseVisualStyleBackColor = true;
-			this.buttonDefault.Click += new System.EventHandler(this.button1_Click);
+			this.buttonDefault.Click += new System.EventHandler(this.buttonDefault_Click);
 			// 
 			// dcComboBoxInterface
 			// 

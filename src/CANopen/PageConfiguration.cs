@@ -213,7 +213,7 @@ namespace CANopen
 		/// Restores defaults by copying P_DefaultBaudrate_ID to P_BaudRate_ID and
 		/// P_DefaultTimeout_ID to P_Timeout_ID.
 		/// </summary>
-		private void button1_Click(object sender, EventArgs e)
+		private void buttonDefault_Click(object sender, EventArgs e)
 		{
 			dtm = GlobalDataManager.GetEntry(guid + "DTM") as IUSB_to_CANopenCommunicationDTM;
 			DataManagement dataManager = GlobalDataManager.GetEntry(guid + "DataManager") as DataManagement;

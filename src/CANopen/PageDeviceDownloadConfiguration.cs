@@ -160,7 +160,7 @@ namespace CANopen
             // Reads the device's configuration XML through the channel by system tag (column 0)
             // and writes it to the node whose ID is the address in column 1. The children of the
             // first cop:Device are handled in document order, so objects are written in the order
-            // the XML lists them. Index, subIndex and inverValue carry over between cases, and
+            // the XML lists them. Index, subIndex and writeValue carry over between cases, and
             // each case sets what it writes.
             string UDB = channel.GetParameter(dataGridViewDevices.Rows[position].Cells[0].Value.ToString());
             // read nodeID
@@ -168,19 +168,17 @@ namespace CANopen
             XmlDocument doc = new XmlDocument();
             doc.XmlResolver = null;
             doc.LoadXml(UDB);
-            XmlNodeList topM = doc.GetElementsByTagName("cop:Device");
-            XmlNode parentnode = topM[0];
+            XmlNodeList deviceNodes = doc.GetElementsByTagName("cop:Device");
+            XmlNode parentnode = deviceNodes[0];
             string Index = String.Empty;
             string subIndex = String.Empty;
-            string inverValue = String.Empty;
+            string writeValue = String.Empty;
             textBoxErrorInfo.AppendText(System.DateTime.Now.ToLongTimeString() + " - [" + dataGridViewDevices.Rows[position].Cells[2].Value.ToString() + " " + dataGridViewDevices.Rows[position].Cells[1].Value.ToString() + "]  " + LocalizedLiterals.Start + System.Environment.NewLine);
 
-            // methode 2node by node:
-
-            foreach (XmlNode firstmanynode in parentnode)
+            foreach (XmlNode objectNode in parentnode)
             {
                 string result = null;
-                string nodename = firstmanynode.Name;
+                string nodename = objectNode.Name;
                 switch (nodename)
                 {
                     // nodes with the datainformation in the last childnode
@@ -189,8 +187,8 @@ namespace CANopen
                     case "cop:CobIdTimeStampObject":
                     case "cop:CommunicationCyclePeriod":
                     case "cop:SynchronousWindowLength":
-                        XmlNode datainfo = firstmanynode;
-                        Index = GetIndexSubIndex(firstmanynode.Name);
+                        XmlNode datainfo = objectNode;
+                        Index = GetIndexSubIndex(objectNode.Name);
                         subIndex = "0";
                         // The value sits on the innermost first descendant, reached by always
                         // following FirstChild. Siblings further down are not looked at.
@@ -198,12 +196,12 @@ namespace CANopen
                         {
                             datainfo = datainfo.FirstChild;
                         }
-                        Download(nodeID, position, Index, subIndex, datainfo, "value", firstmanynode);
+                        Download(nodeID, position, Index, subIndex, datainfo, "value", objectNode);
                         break;
                     // nodes with differnt indices
                     case "cop:SDOParameterList":
                     case "cop:PDOParameterList":
-                        foreach (XmlNode childnode in firstmanynode)
+                        foreach (XmlNode childnode in objectNode)
                         {
                             if (childnode.NodeType == XmlNodeType.Element)
                             {
@@ -219,13 +217,13 @@ namespace CANopen
                                     {
                                         datainformation = datainformation.FirstChild;
                                     }
-                                    Download(nodeID, position, Index, subIndex, datainformation, "value", firstmanynode);
+                                    Download(nodeID, position, Index, subIndex, datainformation, "value", objectNode);
                                 }
                             }
                         }
                         break;
                     case "cop:PDOMappingList":
-                        foreach (XmlNode childnode in firstmanynode)
+                        foreach (XmlNode childnode in objectNode)
                         {
                             if (childnode.NodeType == XmlNodeType.Element)
                             {
@@ -240,7 +238,7 @@ namespace CANopen
                                 foreach (XmlNode subnode in childnode)
                                 {
                                     subIndex = value.ToString();
-                                    Download(nodeID, position, Index, subIndex, subnode, "applicationObject", firstmanynode);
+                                    Download(nodeID, position, Index, subIndex, subnode, "applicationObject", objectNode);
                                     value++;
                                 }
                                 // After the loop, value is one past the last subindex, that is,
@@ -250,16 +248,16 @@ namespace CANopen
                                 value--;
                                 if (value < 10)
                                 {
-                                    inverValue = "0" + value.ToString();
+                                    writeValue = "0" + value.ToString();
                                 }
                                 else
                                 {
-                                    inverValue = value.ToString();
+                                    writeValue = value.ToString();
                                 }
                                 //转成16进制
-                                inverValue = string.Format("{0:x2}", Convert.ToUInt64(inverValue));
+                                writeValue = string.Format("{0:x2}", Convert.ToUInt64(writeValue));
                                 // after last entry
-                                channel.CAN_SDOWriteReq(Convert.ToUInt16(nodeID), Convert.ToUInt16(Index), Convert.ToByte("0"), inverValue, out result, 5000);
+                                channel.CAN_SDOWriteReq(Convert.ToUInt16(nodeID), Convert.ToUInt16(Index), Convert.ToByte("0"), writeValue, out result, 5000);
 
                             }
                         }
@@ -271,23 +269,23 @@ namespace CANopen
                         // cop:CanOpenCommunicationError, which gets 1 from GetIndexSubIndex. The
                         // heartbeat counter advances on every child, so a
                         // cop:ConsumerHeartbeatTime in second place gets 2.
-                        int SpecificError = 2;
-                        int ConsumerHeartbeatTimeList = 1; ;
-                        foreach (XmlNode subnode in firstmanynode)
+                        int specificErrorSubIndex = 2;
+                        int heartbeatSubIndex = 1;
+                        foreach (XmlNode subnode in objectNode)
                         {
-                            Index = GetIndexSubIndex(firstmanynode.Name);
+                            Index = GetIndexSubIndex(objectNode.Name);
                             subIndex = GetIndexSubIndex(subnode.Name);
                             if (subnode.Name == "cop:SpecificError")
                             {
-                                subIndex = SpecificError.ToString();
-                                SpecificError++;
+                                subIndex = specificErrorSubIndex.ToString();
+                                specificErrorSubIndex++;
                             }
                             else if (subnode.Name == "cop:ConsumerHeartbeatTime")
                             {
-                                subIndex = ConsumerHeartbeatTimeList.ToString();
+                                subIndex = heartbeatSubIndex.ToString();
                             }
-                            Download(nodeID, position, Index, subIndex, subnode, "0", firstmanynode);
-                            ConsumerHeartbeatTimeList++;
+                            Download(nodeID, position, Index, subIndex, subnode, "0", objectNode);
+                            heartbeatSubIndex++;
                         }
                         break;
                     // nodes with index-attribute
@@ -295,12 +293,12 @@ namespace CANopen
                     case "cop:ObjectDispatchingList":
                         // The index comes from the list's own attribute, and its children fill
                         // subindices 1, 2, 3… in document order.
-                        Index = firstmanynode.Attributes["index"].Value;
+                        Index = objectNode.Attributes["index"].Value;
                         int value1 = 1;
-                        foreach (XmlNode subnode in firstmanynode)
+                        foreach (XmlNode subnode in objectNode)
                         {
                             subIndex = value1.ToString();
-                            Download(nodeID, position, Index, subIndex, subnode, "0", firstmanynode);
+                            Download(nodeID, position, Index, subIndex, subnode, "0", objectNode);
                             value1++;
                         }
                         break;
@@ -310,18 +308,18 @@ namespace CANopen
                     case "cop:ProducerHeartbeatTime":
                     case "cop:InhibitTimeEMCY":
                     case "cop:SynchronousCounterOverflowValue":
-                        Index = GetIndexSubIndex(firstmanynode.Name);
+                        Index = GetIndexSubIndex(objectNode.Name);
                         subIndex = "0";
                         // These objects carry their value on the top-level element itself.
-                        Download(nodeID, position, Index, subIndex, firstmanynode, "0", firstmanynode);
+                        Download(nodeID, position, Index, subIndex, objectNode, "0", objectNode);
                         break;
                     case "cop:DeviceParamList":
-                        foreach (XmlNode node in firstmanynode)
+                        foreach (XmlNode node in objectNode)
                         {
                             if (node.NodeType == XmlNodeType.Element)
                             {
                                 Index = node.Attributes["index"].Value;
-                                inverValue = node.Attributes["deviceParamValue"].Value;
+                                writeValue = node.Attributes["deviceParamValue"].Value;
                                 // Two attributes mean index and value only, so subindex 0 is used.
                                 // Three attributes mean a subIndex attribute is present. Any other
                                 // count keeps subIndex from the previous entry.
@@ -336,7 +334,7 @@ namespace CANopen
                                 }
                                 // deviceParamValue is passed as it stands in the XML, with no hex
                                 // conversion, padding or byte reversal done here.
-                                channel.CAN_SDOWriteReq(Convert.ToUInt16(nodeID), Convert.ToUInt16(Index), Convert.ToByte(subIndex), inverValue, out result, 5000);
+                                channel.CAN_SDOWriteReq(Convert.ToUInt16(nodeID), Convert.ToUInt16(Index), Convert.ToByte(subIndex), writeValue, out result, 5000);
                                 if (result == "Abort" || result == "Timeout")
                                 {
                                     textBoxErrorInfo.AppendText(System.DateTime.Now.ToLongTimeString() + " - [" + dataGridViewDevices.Rows[position].Cells[2].Value.ToString() + " " + dataGridViewDevices.Rows[position].Cells[1].Value.ToString() + "]  " + result + " Index: " + Convert.ToString(Convert.ToInt64(Index), 16) + " Subindex: " + Convert.ToString(Convert.ToInt64(subIndex), 16) + System.Environment.NewLine);
@@ -353,16 +351,16 @@ namespace CANopen
                         // Entries are numbered from 1 in document order, and each value is taken
                         // from the innermost first descendant.
                         int count = 1;
-                        foreach (XmlNode node in firstmanynode)
+                        foreach (XmlNode node in objectNode)
                         {
                             XmlNode data = node;
-                            Index = GetIndexSubIndex(firstmanynode.Name);
+                            Index = GetIndexSubIndex(objectNode.Name);
                             subIndex = count.ToString();
                             while (data.HasChildNodes)
                             {
                                 data = data.FirstChild;
                             }
-                            Download(nodeID, position, Index, subIndex, data, "value", firstmanynode);
+                            Download(nodeID, position, Index, subIndex, data, "value", objectNode);
                             count++;
 
                         }
@@ -370,9 +368,9 @@ namespace CANopen
                     default:
                         // Non-element children such as comments fall through silently. Unhandled
                         // elements are logged and skipped.
-                        if (firstmanynode.NodeType == XmlNodeType.Element)
+                        if (objectNode.NodeType == XmlNodeType.Element)
                         {
-                            textBoxErrorInfo.AppendText(System.DateTime.Now.ToLongTimeString() + " - [" + dataGridViewDevices.Rows[position].Cells[2].Value.ToString() + " " + dataGridViewDevices.Rows[position].Cells[1].Value.ToString() + "]  " + LocalizedLiterals.Not_yet_implemented + " : " + firstmanynode.Name + System.Environment.NewLine);
+                            textBoxErrorInfo.AppendText(System.DateTime.Now.ToLongTimeString() + " - [" + dataGridViewDevices.Rows[position].Cells[2].Value.ToString() + " " + dataGridViewDevices.Rows[position].Cells[1].Value.ToString() + "]  " + LocalizedLiterals.Not_yet_implemented + " : " + objectNode.Name + System.Environment.NewLine);
                         }
                         break;
                 }
@@ -517,9 +515,9 @@ namespace CANopen
         /// invert the orderd Value
         /// </summary>
         /// <param name="p"></param>
-        /// <param name="invertlenght"></param>
+        /// <param name="invertLength"></param>
         /// <returns></returns>
-        private string Invert(String p, int invertlenght)
+        private string Invert(String p, int invertLength)
         {
             // Reverses the order of fixed-size chunks. With a chunk of 2 it turns a big-endian hex
             // string into the little-endian byte order that is written over CAN, so "0000012c"
@@ -529,9 +527,9 @@ namespace CANopen
                 throw new InvalidOperationException(LocalizedLiterals.Odd_length_not_allowed);
             }
             StringBuilder invert = new StringBuilder();
-            for (int i = 0; i < p.Length; i = i + invertlenght)
+            for (int i = 0; i < p.Length; i = i + invertLength)
             {
-                string bytestring = p.Substring(p.Length - (i + invertlenght), invertlenght);
+                string bytestring = p.Substring(p.Length - (i + invertLength), invertLength);
                 invert.Append(bytestring);
             }
             return invert.ToString();

@@ -202,9 +202,9 @@ namespace CANopen
             // nothing.
             if ( filename.Equals(String.Empty) )
             {
-                ParameterData oldFilenameObject;
-                this.manager.GetParameterData("P_LogMode_ID", out oldFilenameObject);
-                oldFilenameObject.SetControlString(oldFilenameObject.GetLastValueString());
+                ParameterData oldLogModeObject;
+                this.manager.GetParameterData("P_LogMode_ID", out oldLogModeObject);
+                oldLogModeObject.SetControlString(oldLogModeObject.GetLastValueString());
                 return false;
             }
 
@@ -253,9 +253,9 @@ namespace CANopen
                     }
                     else
                     {
-                        ParameterData oldFilenameObject;
-                        this.manager.GetParameterData("P_LogMode_ID", out oldFilenameObject);
-                        oldFilenameObject.SetControlString(oldFilenameObject.GetLastValueString());
+                        ParameterData oldLogModeObject;
+                        this.manager.GetParameterData("P_LogMode_ID", out oldLogModeObject);
+                        oldLogModeObject.SetControlString(oldLogModeObject.GetLastValueString());
                         return false;
                     }
                 }
@@ -291,9 +291,9 @@ namespace CANopen
                 DialogResult res = MessageBox.Show(LocalizedLiterals.File_already_exist_override, LocalizedLiterals.Error, MessageBoxButtons.YesNo);
                 if (res != DialogResult.Yes)
                 {
-                    ParameterData oldFilenameObject;
-                    this.manager.GetParameterData("P_LogMode_ID", out oldFilenameObject);
-                    oldFilenameObject.SetControlString(oldFilenameObject.GetLastValueString());
+                    ParameterData oldLogModeObject;
+                    this.manager.GetParameterData("P_LogMode_ID", out oldLogModeObject);
+                    oldLogModeObject.SetControlString(oldLogModeObject.GetLastValueString());
                     return false;
                 }
             }    

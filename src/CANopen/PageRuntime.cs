@@ -30,8 +30,8 @@ namespace CANopen {
         public void Init(string guid) {
             // get the communication channel...
             try {
-                // Keys are this wizard's GUID plus a fixed suffix and must match the suffixes
-                // WizardCANopen.Init registers. A missing or wrongly typed entry leaves the field
+                // Keys are this window's GUID plus a fixed suffix and must match the suffixes
+                // CANopenCommGUI.Init registers. A missing or wrongly typed entry leaves the field
                 // null, because "as" yields null and exceptions here are swallowed.
                 channel = GlobalDataManager.GetEntry(guid + "CommChannel") as ICANopenCommChannel;
                 // get the datamanager object for setting the description

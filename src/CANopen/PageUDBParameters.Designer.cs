@@ -153,7 +153,7 @@ namespace CANopen
             resources.ApplyResources(this.buttonDownload, "buttonDownload");
             this.buttonDownload.Name = "buttonDownload";
             this.buttonDownload.UseVisualStyleBackColor = true;
-            this.buttonDownload.Click += new System.EventHandler(this.buttonDownload_Click_1);
+            this.buttonDownload.Click += new System.EventHandler(this.buttonDownload_Click);
             // 
             // groupBoxData
             // 

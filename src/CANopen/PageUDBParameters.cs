@@ -1315,7 +1315,7 @@ namespace CANopen
         /// Download the XML file to the DTM
         /// </summary>
   
-        private void buttonDownload_Click_1(object sender, EventArgs e)
+        private void buttonDownload_Click(object sender, EventArgs e)
         {
             // The text box is read-only, so this is the XML last formatted from the device.
             // LoadXml drops the indentation whitespace because PreserveWhitespace is false by

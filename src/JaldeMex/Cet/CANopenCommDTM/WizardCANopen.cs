@@ -109,7 +109,6 @@ namespace JaldeMex.Cet.CANopenCommDTM {
             
             try {
                 // Baudrate
-                p = new Hashtable();
                 string tmpString = string.Empty;
                 // A null ErrorItem means the lookup succeeded. On failure the key is left out of
                 // p, and the matching filter below receives null.
@@ -157,7 +156,7 @@ namespace JaldeMex.Cet.CANopenCommDTM {
             CloseGui(DialogResult.OK);
         }
 
-        private void cancle_Click(object sender, EventArgs e) {
+        private void cancel_Click(object sender, EventArgs e) {
             CloseGui(DialogResult.Cancel);
         }
 

@@ -50,7 +50,7 @@ namespace JaldeMex.Cet.CANopenCommDTM
 			CloseGui( DialogResult.OK);
 		}
 
-		private void cancle_Click(object sender, EventArgs e)
+		private void cancel_Click(object sender, EventArgs e)
 		{
 			CloseGui(DialogResult.Cancel);	
 		}
@@ -101,7 +101,7 @@ namespace JaldeMex.Cet.CANopenCommDTM
 			resources.ApplyResources(this.cancel, "cancel");
 			this.cancel.Name = "cancel";
 			this.cancel.UseVisualStyleBackColor = true;
-			this.cancel.Click += new System.EventHandler(this.cancle_Click);
+			this.cancel.Click += new System.EventHandler(this.cancel_Click);
             // 
             // panelMain
             // 
