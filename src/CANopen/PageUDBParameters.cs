@@ -176,14 +176,14 @@ namespace CANopen
             XmlDocument xmldoc = new XmlDocument();
             xmldoc.XmlResolver = null;
             xmldoc.LoadXml(xml);
-            String xmlm =xmldoc.InnerXml;
+            String innerXml =xmldoc.InnerXml;
             String[] split;
             int countspace = 0;
             // Example: "<a><b/>x</a>" splits into "", "a>", "b/>x" and "/a>". It prints as "<a>",
             // "  <b/>x" and "</a>", one per line. Text stays on the line of the tag before it.
             // Piece 0 is whatever precedes the first '<'; it is empty for a document and is
             // skipped by starting at 1.
-            split = xmlm.Split(Convert.ToChar("<"));
+            split = innerXml.Split('<');
             for (int i = 1; i < split.Length; i++)
             {
                 
@@ -1526,21 +1526,21 @@ namespace CANopen
                 }
                 index += 1;
             }
-            XmlNodeList nodes2 = doc.GetElementsByTagName("cop:SpecificError");
-            SpecificError attributeErrorBehaviorObject2 = (SpecificError)this.attributeErrorBehaviorObject[1];
+            XmlNodeList specificErrorNodes = doc.GetElementsByTagName("cop:SpecificError");
+            SpecificError specificErrorAttributes = (SpecificError)this.attributeErrorBehaviorObject[1];
             // SpecificError elements are written in document order from the rows that follow.
-            for (int i = 0; i < nodes2.Count; i++)
+            for (int i = 0; i < specificErrorNodes.Count; i++)
             {
-                node = nodes2.Item(i);
+                node = specificErrorNodes.Item(i);
                 if (node != null)
                 {
-                    if (node.Attributes[attributeErrorBehaviorObject2.SpecificErrorDesc] != null)
+                    if (node.Attributes[specificErrorAttributes.SpecificErrorDesc] != null)
                         node.Attributes[(string)dataGridViewData.Rows[index].Cells[0].Value].InnerText = dataGridViewData.Rows[index].Cells[1].Value.ToString();
                     index += 1;
                     String AtrWriteAccess = ((string)dataGridViewData.Rows[index].Cells[1].Value);
                     if (AtrWriteAccess != "")
                     {
-                        node.Attributes[attributeErrorBehaviorObject2.WriteAccess].InnerText = AtrWriteAccess;
+                        node.Attributes[specificErrorAttributes.WriteAccess].InnerText = AtrWriteAccess;
                     }
                     index += 1;
                 }

@@ -93,25 +93,25 @@ namespace JaldeMex.Cet.CANopenCommDTM
         /// </summary>
         private void buttonDefault_Click( object sender, EventArgs e )
         {
-            ParameterData defaultBaudRate;
-            DataManager.GetParameterData(CANopen.Literal.P_DefaultBaudrate_ID, out defaultBaudRate );
-            string value = defaultBaudRate.GetControlString( );
-            DataManager.GetParameterData(CANopen.Literal.P_BaudRate_ID, out defaultBaudRate );
-            defaultBaudRate.SetControlString( value );
+            ParameterData parameterData;
+            DataManager.GetParameterData(CANopen.Literal.P_DefaultBaudrate_ID, out parameterData );
+            string value = parameterData.GetControlString( );
+            DataManager.GetParameterData(CANopen.Literal.P_BaudRate_ID, out parameterData );
+            parameterData.SetControlString( value );
 
-            DataManager.GetParameterData(CANopen.Literal.P_DefaultTimeout_ID, out defaultBaudRate );
-            value = defaultBaudRate.GetControlString( );
-            DataManager.GetParameterData(CANopen.Literal.P_Timeout_ID, out defaultBaudRate );
-            defaultBaudRate.SetControlString( value );
+            DataManager.GetParameterData(CANopen.Literal.P_DefaultTimeout_ID, out parameterData );
+            value = parameterData.GetControlString( );
+            DataManager.GetParameterData(CANopen.Literal.P_Timeout_ID, out parameterData );
+            parameterData.SetControlString( value );
 
-            INumberValue timeout = defaultBaudRate.GetNumberValueInterface( );
+            INumberValue timeout = parameterData.GetNumberValueInterface( );
             // The live timeout goes to the wizard's channel.
-            ICANopenCommChannel dev = GlobalDataManager.GetEntry( guid + "CommChannel" ) as ICANopenCommChannel;
+            ICANopenCommChannel channel = GlobalDataManager.GetEntry( guid + "CommChannel" ) as ICANopenCommChannel;
 
-            if ( null != timeout && null != dev )
+            if ( null != timeout && null != channel )
             {
                 // The number is truncated to uint.
-                dev.SetTimeout( ( uint )timeout.GetValueNumber( ) );
+                channel.SetTimeout( ( uint )timeout.GetValueNumber( ) );
             }
         }
 
