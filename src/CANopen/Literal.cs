@@ -67,12 +67,12 @@ namespace CANopen
         public const string P_BaudRate_ID = "P_BaudRate_ID";
         public const string P_DefaultTimeout_ID = "P_DefaultTimeout_ID";
         public const string P_Timeout_ID = "P_Timeout_ID";
+        public const string cop_Device = "cop:Device";
+        public const string cop_CobIdSyncMessage = "cop:CobIdSyncMessage";
         /// <summary>
         /// XML names are case sensitive. This differs from cop_communicationCyclePeriod only in the
         /// letter case of one character, so the two match different names.
         /// </summary>
-        public const string cop_Device = "cop:Device";
-        public const string cop_CobIdSyncMessage = "cop:CobIdSyncMessage";
         public const string cop_CommunicationCyclePeriod = "cop:CommunicationCyclePeriod";
         public const string value = "value";
         public const string cop_SynchronousWindowLength = "cop:SynchronousWindowLength";
