@@ -192,7 +192,7 @@ namespace CANopen
 
             // The X axis follows the first non-empty series.
             int samples = values1.Count > 0 ? values1.Count : (values2.Count > 0 ? values2.Count : values3.Count);
-            if (values1.Count > 0 || values2.Count > 0 || values3.Count > 0)
+            if (samples > 0)
             {
                 // For example, W = 311 with 12 samples gives stepx = 311 / 12 = 25.9, so the last
                 // sample sits at 12 * 25.9 + 65 = 376.
